@@ -164,13 +164,13 @@ namespace SelreTor
             {
                 // For mdb_oledb the value is read through the MaxShura alias set in
                 // BuildGetNextShuratMiyunSql. Renaming either side breaks the lookup.
-                if (dt == DataProperty.DataManage.DataTypes.mdb_oledb)
+                if (dt == DataProperty.DataManage.DataTypes.DataBase)
                     stMax = DataProperty.DataManage.Default.GetFieldFromDataSet(ds, "", "MaxShura");
                 else
                 {
                     // A DataTable Compute over no rows gives DBNull, whose text is empty. That
                     // fails the parse below, so the first line of a source line is numbered 1.
-                    if (dt == DataProperty.DataManage.DataTypes.sql_ce)
+                    if (dt == DataProperty.DataManage.DataTypes.Xml)
                         stMax = ds.Tables[stTableDataSetName].Compute("max(shura_miyun)", "").ToString();
                     else
                         stMax = "0";
@@ -266,7 +266,7 @@ namespace SelreTor
                                               , string stKodTnua, string stMoked, string stTeuda
                                               , string stShura)
         {
-            if (dt == DataProperty.DataManage.DataTypes.mdb_oledb)
+            if (dt == DataProperty.DataManage.DataTypes.DataBase)
                 return DataProperty.DataManage.Default.ExecuteSql(iConnectionNumber, BuildDeleteShuratMiyunChecks(stKodTnua, stMoked, stTeuda, stShura));
             else return 0;
         } // DeleteShuratMiyunChecks(iConnectionNumber,dt,stKodTnua,stMoked,stTeuda,stShura)
@@ -288,7 +288,7 @@ namespace SelreTor
                                                
                                                 , string stShura)
         {
-            return DeleteShuratMiyunChecks(iConnectionNumber, DataProperty.DataManage.DataTypes.mdb_oledb, stKodTnua, stMoked, stTeuda, stShura);
+            return DeleteShuratMiyunChecks(iConnectionNumber, DataProperty.DataManage.DataTypes.DataBase, stKodTnua, stMoked, stTeuda, stShura);
         } // DeleteShuratMiyunChecks(iConnectionNumber,stKodTnua,stMoked,stTeuda,stShura)  
         #endregion DeleteShuratMiyunChecks(iConnectionNumber,stKodTnua,stMoked,stTeuda,stShura) - 3 (of 4)
         #region DeleteShuratMiyunChecks(stKodTnua,stMoked,stTeuda,stShura) - 4 (of 4)

@@ -1,5 +1,4 @@
 using ObraTor.Entities;
-using NXlz_MassagesCodes;
 
 namespace ObraTor
 {

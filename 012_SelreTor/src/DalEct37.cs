@@ -57,10 +57,10 @@ namespace SelreTor
         public string GetDefaultMokedToUser(int iConnectionNumber, DataManage.DataTypes dt, string stDsTableName, string stUser, string stKodTnua)
         {
             DataSet ds = (DataManage.Default).GetDataSet(iConnectionNumber, dt, BuildMokedToUserSql(stUser, stKodTnua), TableName, stDsTableName);
-            if (dt == DataManage.DataTypes.DataSet)
+            if (dt == DataManage.DataTypes.DataBase)
                 return (DataManage.Default).GetFieldFromDataSet(ds, "", "moked");
             else
-                return (dt == DataManage.DataTypes.DataTable) ? (DataManage.Default).GetFieldFromDataSet(ds, "conc='" + Conc + "' and hevra='" + Hevra + "' and user_name='" + stUser.Trim().Replace("'", "''") +
+                return (dt == DataManage.DataTypes.Xml) ? (DataManage.Default).GetFieldFromDataSet(ds, "conc='" + Conc + "' and hevra='" + Hevra + "' and user_name='" + stUser.Trim().Replace("'", "''") +
                     "' and kod_tnua='" + stKodTnua.Trim().Replace("'", "''") + "'", "moked") : "";
         }
 

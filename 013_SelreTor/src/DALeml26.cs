@@ -68,7 +68,7 @@ namespace SelreTor
         {
             // Csv is refused outright. Through the overload at 173, a Csv primary data type
             // therefore always falls through to the secondary one when not in a transaction.
-            if (dt == DataProperty.DataManage.DataTypes.Csv) return false;
+            if (dt == DataProperty.DataManage.DataTypes.Xml) return false;
             try
             {
                 foreach (System.Data.DataRow drCurrent in ds.Tables[stTableDataSetName].Rows)

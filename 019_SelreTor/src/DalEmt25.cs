@@ -91,10 +91,10 @@ namespace SelreTor
 
         public DataSet GetTitleRecordForMoked(Int32 iConnectionNumber,DataProperty.DataManage.DataTypes dt,string stDsTableName, string stMoked, string stTeuda)
         {
-            if (dt == DataProperty.DataManage.DataTypes.SQL)
+            if (dt == DataProperty.DataManage.DataTypes.DataBase)
                 return DataProperty.DataManage.Default.GetDataSet(iConnectionNumber, dt, BuildTitleRecordForMokedSql(stMoked, stTeuda), TableName, stDsTableName);
 
-            if (dt == DataProperty.DataManage.DataTypes.XML)
+            if (dt == DataProperty.DataManage.DataTypes.Xml)
             {
                 DataSet ds = DataProperty.DataManage.Default.ReadXmlFile(stTableName, stDsTableName);
                 DataView dv = ds.Tables[stDsTableName].DefaultView;
@@ -121,11 +121,11 @@ namespace SelreTor
 
             // The SQL path returns the query result as is; the XML path below has to filter the
             // whole file in memory, because the WHERE clause does not apply there.
-            if (DataProperty.DataManage.Default.DataType == DataProperty.DataManage.DataTypes.SQL) return ds;
+            if (DataProperty.DataManage.Default.DataType == DataProperty.DataManage.DataTypes.DataBase) return ds;
 
             // This checks CurrentDataType while the line above checks DataType, so the two
             // properties decide the branches separately; if neither matches, null is returned.
-            if (DataProperty.DataManage.Default.CurrentDataType == DataProperty.DataManage.DataTypes.XML)
+            if (DataProperty.DataManage.Default.CurrentDataType == DataProperty.DataManage.DataTypes.Xml)
             {
                 DataView dv = ds.Tables[stDsTableName].DefaultView;
                 dv.RowFilter = "conc='" + EscapeSql(Conc) + "' and hevra='" + EscapeSql(Hevra) + "' and moked='" + EscapeSql(stMoked.Trim()) + @"' and teuda=" + FilterNumberLiteral(stTeuda);
@@ -171,9 +171,9 @@ namespace SelreTor
             if(!CheckDataSet(ds)) return 1;
             int iNextTeuda = 0;
             string sNextTeuda = "";
-            if (dt == DataProperty.DataManage.DataTypes.SQL)
+            if (dt == DataProperty.DataManage.DataTypes.DataBase)
                 sNextTeuda = DataProperty.DataManage.Default.GetFieldFromDataSet(ds, "", "NextTeuda");
-            else if (dt == DataProperty.DataManage.DataTypes.XML)
+            else if (dt == DataProperty.DataManage.DataTypes.Xml)
                 sNextTeuda = ds.Tables[stDsTableName].Compute("max(teuda)", "").ToString();
             else sNextTeuda = "0";
 

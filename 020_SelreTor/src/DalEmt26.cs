@@ -104,9 +104,9 @@ namespace SelreTor
                 return -1;
             int iTeuda = 0;
             string stTeuda = "";
-            if (dt == DataProperty.DataManage.DataTypes.Data)
+            if (dt == DataProperty.DataManage.DataTypes.DataBase)
                 stTeuda = DataProperty.DataManage.Default.GetFieldFromDataSet(stDsTableName, ds, "", "teuda");
-            else if (dt == DataProperty.DataManage.DataTypes.Med)
+            else if (dt == DataProperty.DataManage.DataTypes.Xml)
                 stTeuda = DataProperty.DataManage.Default.GetFieldFromDataSet(stDsTableName, ds, "conc='" + Conc +
                     "' and hevra='" + Hevra +
                     "' and moked='" + stMoked.Trim().Replace("'", "''") +
@@ -183,9 +183,9 @@ namespace SelreTor
             // An empty or missing result means no lines exist, so numbering starts at 1.
             if (!CheckDataSet(ds))
                 return 1;
-            if (dt == DataProperty.DataManage.DataTypes.Data)
+            if (dt == DataProperty.DataManage.DataTypes.DataBase)
                 s = DataProperty.DataManage.Default.GetFieldFromDataSet(ds, "", "NextShura");
-            else if (dt == DataProperty.DataManage.DataTypes.Med)
+            else if (dt == DataProperty.DataManage.DataTypes.Xml)
                 s = ds.Tables[stDsTableName].Compute("max(shura)", "").ToString();
             else
                 s = "0";

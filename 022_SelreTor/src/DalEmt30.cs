@@ -1,6 +1,5 @@
 using System;
 using DataProperty;
-using DataTreatment.permision;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using nsDataAssistant;
 using System.Data;
 using DataProperty;
-using nsDataTreatment;
 
 namespace SelreTor
 {

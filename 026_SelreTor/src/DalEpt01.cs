@@ -122,9 +122,9 @@ namespace SelreTor
         {
             // Only XmlFile queries the database. Memory reads the stored copy, and any other type
             // returns null so that callers can fall back.
-            if (dt == DataManage.DataTypes.XmlFile)
+            if (dt == DataManage.DataTypes.DataBase)
                 return DataManage.Default.GetDataSet(iConnectionNumber, dt, BuildAllTaktzivWithKodKvutzaSql(), stTableName, stDsTableName);
-            else if (dt == DataManage.DataTypes.Memory)
+            else if (dt == DataManage.DataTypes.Xml)
             {
                 DataSet dsTmp = DataManage.Default.ReadXmlFile(stTableName, stDsTableName);
                 // A missing stDsTableName in the stored copy makes this indexer return null, and

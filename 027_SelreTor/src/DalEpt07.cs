@@ -218,7 +218,7 @@ namespace SelreTor
 
             // For Odbc all returned rows are taken. For other types the rows are filtered again by
             // kod_taktziv, matched against the untrimmed code.
-            if (dt == DataProperty.DataManage.DataTypes.Odbc)
+            if (dt == DataProperty.DataManage.DataTypes.DataBase)
                 drData = dsData.Tables[stDsTableName].Select();
             else
                 drData = dsData.Tables[stDsTableName].Select("kod_taktziv='" + EscapeQuotes(stKodTaktziv) + "'");

@@ -162,9 +162,9 @@ namespace SelreTor
 
             int iRet = 0;
             string stRet = "";
-            if (dt == DataManage.DataTypes.Sql)
+            if (dt == DataManage.DataTypes.DataBase)
                 stRet = DataManage.Default.GetFieldFromDataSet(dsSalesTitles, "", "NextTeuda");
-            else if (dt == DataManage.DataTypes.Local)
+            else if (dt == DataManage.DataTypes.Xml)
                 stRet = dsSalesTitles.Tables[stDsTableName].Compute("max(teuda)", "").ToString();
             else
                 stRet = "0";
@@ -274,9 +274,9 @@ namespace SelreTor
 
                 int iRet = 0;
                 string stRet = "";
-                if (dt == DataManage.DataTypes.Sql)
+                if (dt == DataManage.DataTypes.DataBase)
                     stRet = DataManage.Default.GetFieldFromDataSet(dsSalesTitles, "", "NextTeuda");
-                else if (dt == DataManage.DataTypes.Local)
+                else if (dt == DataManage.DataTypes.Xml)
                     stRet = dsSalesTitles.Tables[stDsTableName].Compute("max(teuda)", "").ToString();
                 else
                     stRet = "0";

@@ -399,7 +399,7 @@ namespace SelreTor
 
             // With Odbc, a single joined SQL query does the summing. With Sql, both whole tables
             // are loaded and then filtered and summed in memory. Any other data type returns NaN.
-            if( dt == DataManage.DataTypes.Odbc )
+            if( dt == DataManage.DataTypes.DataBase )
             {
                 ds = DataManage.Default.GetDataSet(
                     iConnectionNumber,
@@ -427,12 +427,12 @@ namespace SelreTor
                     return double.NaN;
             }
             else
-                if (dt == DataManage.DataTypes.Sql)
+                if (dt == DataManage.DataTypes.Xml)
                 {
                     // The empty query string together with a table name loads the header table
                     // whole. Its rows are filtered below.
                     ds = DataManage.Default.GetDataSet(
-                        DataManage.DataTypes.Sql,
+                        DataManage.DataTypes.Xml,
                         "",
                         DalEpt76.Default.TableName,
                         stDsTableName
@@ -458,7 +458,7 @@ namespace SelreTor
                     // Copy() gives a separate DataSet, so the computed "total" column is added to
                     // the copy rather than to the DataSet that GetDataSet returned.
                     DataSet ds77 = DataManage.Default.GetDataSet(
-                        DataManage.DataTypes.Sql,
+                        DataManage.DataTypes.Xml,
                         "",
                         stTableName,
                         stDsTableName
@@ -583,7 +583,7 @@ namespace SelreTor
         {
             DataSet ds = new DataSet();
 
-            if (dt == DataManage.DataTypes.Odbc)
+            if (dt == DataManage.DataTypes.DataBase)
             {
                 ds = DataManage.Default.GetDataSet(
                     iConnectionNumber,
@@ -609,10 +609,10 @@ namespace SelreTor
                     return double.NaN;
             }
             else
-                if (dt == DataManage.DataTypes.Sql)
+                if (dt == DataManage.DataTypes.Xml)
                 {
                     ds = DataManage.Default.GetDataSet(
-                        DataManage.DataTypes.Sql,
+                        DataManage.DataTypes.Xml,
                         "",
                         DalEpt76.Default.TableName,
                         stDsTableName
@@ -638,7 +638,7 @@ namespace SelreTor
                     // No computed column is added here, so this DataSet is used without a copy.
                     // Only kamut is summed.
                     DataSet ds77 = DataManage.Default.GetDataSet(
-                        DataManage.DataTypes.Sql,
+                        DataManage.DataTypes.Xml,
                         "",
                         stTableName,
                         stDsTableName
@@ -747,7 +747,7 @@ namespace SelreTor
         {
             DataSet ds = new DataSet();
 
-            if( dt == DataManage.DataTypes.Odbc )
+            if( dt == DataManage.DataTypes.DataBase )
             {
                 ds = DataManage.Default.GetDataSet(
                     iConnectionNumber,
@@ -775,10 +775,10 @@ namespace SelreTor
                     return double.NaN;
             }
             else
-                if (dt == DataManage.DataTypes.Sql)
+                if (dt == DataManage.DataTypes.Xml)
                 {
                     ds = DataManage.Default.GetDataSet(
-                        DataManage.DataTypes.Sql,
+                        DataManage.DataTypes.Xml,
                         "",
                         DalEpt76.Default.TableName,
                         stDsTableName
@@ -835,7 +835,7 @@ namespace SelreTor
                         return double.NaN;
 
                     DataSet ds77 = DataManage.Default.GetDataSet(
-                        DataManage.DataTypes.Sql,
+                        DataManage.DataTypes.Xml,
                         "",
                         stTableName,
                         stDsTableName

@@ -393,9 +393,9 @@ namespace nsDataAssistant
             
             try
             {
-                if (dt == DataProperty.DataManage.DataTypes.Oracle)
+                if (dt == DataProperty.DataManage.DataTypes.DataBase)
                     stMaxAddress = DataProperty.DataManage.Default.GetFieldFromDataSet(ds, "", "MaxAddress");
-                else if (dt == DataProperty.DataManage.DataTypes.Sql)
+                else if (dt == DataProperty.DataManage.DataTypes.Xml)
                     stMaxAddress = ds.Tables[stTableDataSetName].Compute("max(address)", "").ToString();
                 else
                     stMaxAddress = "0";

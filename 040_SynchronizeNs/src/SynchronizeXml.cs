@@ -333,17 +333,17 @@ namespace SynchronizeNs
 				// 1 create ept76 empty
 				// ---------------------
 				DataSet dsTemp;
-                dsTemp = DALAccess.Default.Ept76.GetTableSchema(DataManage.DataTypes.XML);
+                dsTemp = DALAccess.Default.Ept76.GetTableSchema(DataManage.DataTypes.DataBase);
 				DataManage.Default.WriteXmlFileWithTruncate(dsTemp, "ept76");
 
 				// 2 create ept77 empty
 				// ---------------------
-                dsTemp = DALAccess.Default.Ept77.GetTableSchema(DataManage.DataTypes.XML);
+                dsTemp = DALAccess.Default.Ept77.GetTableSchema(DataManage.DataTypes.DataBase);
 				DataManage.Default.WriteXmlFileWithTruncate(dsTemp, "ept77");
 
 				// 3 create ept761 empty
 				// ---------------------
-				dsTemp = DataManage.Default.ReadDbTableSchema("ept761", "conc='MAX' and hevra='MA' and shana='2009' and moked='MAX' and teuda = -1 and shura=-1", "data");
+				dsTemp = DataManage.Default.ReadDbTableSchema(0, "ept761", "conc='MAX' and hevra='MA' and shana='2009' and moked='MAX' and teuda = -1 and shura=-1", "data");
 				DataManage.Default.WriteXmlFileWithTruncate(dsTemp, "ept761");
                 
 
@@ -408,14 +408,14 @@ namespace SynchronizeNs
 				DataSet dsEpt77Table;
 				DataSet dsEpt761Table;
 
-                dsEpt76Table = DALAccess.Default.Ept76.GetTableSchema(DataManage.DataTypes.XML);
-                dsEpt77Table = DALAccess.Default.Ept77.GetTableSchema(DataManage.DataTypes.XML);
+                dsEpt76Table = DALAccess.Default.Ept76.GetTableSchema(DataManage.DataTypes.DataBase);
+                dsEpt77Table = DALAccess.Default.Ept77.GetTableSchema(DataManage.DataTypes.DataBase);
 
                 dsEpt761Table = new DataSet();
 				// Left as an empty DataSet when there is no ept761 data, so the Clear calls in the
 				// loop still have an object to work on.
 				if (hasEpt761Table)
-                    dsEpt761Table = DataManage.Default.ReadDbTableSchema("ept761", "conc='Max' and hevra='MA' and shana='2009' and moked='MAX' and teuda=-1 and shura =-1", "data");
+                    dsEpt761Table = DataManage.Default.ReadDbTableSchema(0, "ept761", "conc='Max' and hevra='MA' and shana='2009' and moked='MAX' and teuda=-1 and shura =-1", "data");
 
 
 				// start transaction
@@ -468,7 +468,7 @@ namespace SynchronizeNs
 					int ires = 0;
 					// Exactly one ept76 row is expected per document, because only the current row
 					// was imported into dsEpt76Table; any other result rolls back the whole run.
-					ires=DataManage.Default.InsertRows(DataManage.DataTypes.XML, dsEpt76Table.Tables["data"], "ept76", true, iTrans);	
+					ires=DataManage.Default.InsertRows(0, DataManage.DataTypes.DataBase, dsEpt76Table.Tables["data"], "ept76", true, iTrans);	
 			
 
 					if(ires!=1)
@@ -478,7 +478,7 @@ namespace SynchronizeNs
 					}
 
 					// insert documnet details
-					ires=DataManage.Default.InsertRows(DataManage.DataTypes.XML, dsEpt77Table.Tables["data"], "ept77", true, iTrans);
+					ires=DataManage.Default.InsertRows(0, DataManage.DataTypes.DataBase, dsEpt77Table.Tables["data"], "ept77", true, iTrans);
 
 					// Each document must insert exactly as many ept77 rows as the Select matched
 					// for it; any other count rolls back every document inserted so far in this
@@ -492,7 +492,7 @@ namespace SynchronizeNs
 					// insert v_tavtur
 					if(hasEpt761Table)
 					{
-						ires=DataManage.Default.InsertRows(DataManage.DataTypes.XML, dsEpt761Table.Tables["data"], "ept761", true, iTrans);
+						ires=DataManage.Default.InsertRows(0, DataManage.DataTypes.DataBase, dsEpt761Table.Tables["data"], "ept761", true, iTrans);
 
 						// drEpt761Rows is only non-null when hasEpt761Table is true, which also
 						// guards this block, so the Length read follows the same rule as the
@@ -537,7 +537,7 @@ namespace SynchronizeNs
                 string stEct11NameValueInSystem = DALAccess.Default.Ect02.GetParameter("טב-ק-קוד-תק-אשכולבו")["from_val"].ToString().Trim();
                 // Rows with conc or hevra of '0' are read along with the rows of the current
                 // company, and every value placed inside quotes is escaped first.
-                DataSet dsEct11 = DataManage.Default.ReadDbTableSchema("ect11", "conc in ('0','" + EscapeSql(Conc) + "') and hevra in('0','" + EscapeSql(Hevra) + "') and tavla='" + EscapeSql(stEct11NameValueInSystem) + "'", "data");
+                DataSet dsEct11 = DataManage.Default.ReadDbTableSchema(0, "ect11", "conc in ('0','" + EscapeSql(Conc) + "') and hevra in('0','" + EscapeSql(Hevra) + "') and tavla='" + EscapeSql(stEct11NameValueInSystem) + "'", "data");
 
                 if (DataManage.Default.CheckDataSet(dsEct11))
                     DataManage.Default.WriteXmlFileWithTruncate(dsEct11, "ect11");
@@ -576,7 +576,7 @@ namespace SynchronizeNs
 
                 // take ept01
                 string stAccountancyCode = DALAccess.Default.Ect02.GetParameter("חשבון-תקציב-מחדלי")["from_val"].ToString().Trim();
-                DataSet dsEpt01 = DALAccess.Default.Ept01.GetAllBudgetsWithKodKvutza(DataManage.DataTypes.XML);
+                DataSet dsEpt01 = DALAccess.Default.Ept01.GetAllBudgetsWithKodKvutza(DataManage.DataTypes.DataBase);
 
                 foreach (System.Data.DataRow dr in dsEpt01.Tables["data"].Rows)
                 {
@@ -642,7 +642,7 @@ namespace SynchronizeNs
 
                 // 1     Create ect02 Dataset
                 // ======================
-                DataSet dsTempEct02 = DALAccess.Default.Ect02.GetAllRows(DataManage.DataTypes.XML);
+                DataSet dsTempEct02 = DALAccess.Default.Ect02.GetAllRows(DataManage.DataTypes.DataBase);
                 if (DataManage.Default.CheckDataSet(dsTempEct02))
                     DataManage.Default.WriteXmlFileWithTruncate(dsTempEct02, "ect02");
 			}
@@ -667,7 +667,7 @@ namespace SynchronizeNs
 
                 // 1     Create table Dataset
                 // ======================
-                DataSet dsTemp = DALAccess.Default.GetAllRows(DataManage.DataTypes.XML);
+                DataSet dsTemp = DALAccess.Default.GetAllRows(DataManage.DataTypes.DataBase);
                 // A table that returns no rows leaves its existing xml file unchanged.
                 if (DataManage.Default.CheckDataSet(dsTemp))
                     DataManage.Default.WriteXmlFileWithTruncate(dsTemp, stTableName);
@@ -715,7 +715,7 @@ namespace SynchronizeNs
                 // set emv012
                 DALAccess.Default.Emv012.Conc = Conc;
                 DALAccess.Default.Emv012.Hevra = Hevra;
-                DataSet dsTemp = DALAccess.Default.Emv012.GetProductLike(DataManage.DataTypes.XML, stIfyunEng3FromEmt03.Trim());
+                DataSet dsTemp = DALAccess.Default.Emv012.GetProductLike(DataManage.DataTypes.DataBase, stIfyunEng3FromEmt03.Trim());
                 if (DataManage.Default.CheckDataSet(dsTemp))
                     DataManage.Default.WriteXmlFileWithTruncate(dsTemp, "emv012");
                 else

@@ -1018,21 +1018,12 @@ namespace DataProperty
                     m_cnMan[i].IsInTran = true;
                     b = false;
 
-                    // ODBC connections are refused for transactions. The slot is released again
-                    // and -1 is returned, which callers must treat as "no transaction".
-                    if (m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE) || m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE_2))
-                    {
-                        b = false;
-                        m_cnMan[i].IsInTran = false;
-                        m_cnMan[i].IsTaken = false;
-                        return -1;
-                    }
-                    else
-                        b = true;
+                    // ODBC connections open their transaction as the other providers do.
+                    b = true;
 
                     if (b == true)
                     {
-                        // A non-ODBC slot is reopened so the transaction always starts on a fresh,
+                        // The slot is reopened so the transaction always starts on a fresh,
                         // open connection, even if an earlier use left it open or broken.
                         if (m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Open || m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Broken)
                         {

@@ -990,7 +990,7 @@ namespace Shops.BLL
             else
                 if (stDataType.Trim().ToUpper().CompareTo("DATABASE") == 0)
                 {
-                    DataType = DataManage.DataTypes.Database;
+                    DataType = DataManage.DataTypes.DataBase;
                     DataManage.Default.DataType = DataType;
                     // Only Database mode keeps Xml as a secondary data type. Both Xml branches
                     // clear the secondary type to Nothing.

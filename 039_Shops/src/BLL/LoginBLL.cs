@@ -201,7 +201,7 @@ namespace Shops.BLL
             }
             //xml :: 
             if (urDetails.bIsExists &&
-                DataProperty.DataManage.Default.DataType == DataProperty.DataManage.DataTypes.XmlFile)
+                DataProperty.DataManage.Default.DataType == DataProperty.DataManage.DataTypes.Xml)
             {
                 // In XML mode no password is compared here, only the year.
                 if (urDetails.stUserShana.Trim().CompareTo(DateTime.Today.Year.ToString()) == 0)

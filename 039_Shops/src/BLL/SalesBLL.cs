@@ -287,7 +287,7 @@ namespace Shops.BLL
                 string stMokedId = AccessBLL.Default.Moked;
                 // The teuda just saved for the first customer is read back as the source teuda, so
                 // this must run directly after that save.
-                int iTeudaMakav = DAL.AccessDAL.Default.Sales.GetLastTeudaForMoked(DataManage.DataTypes.Access , "");
+                int iTeudaMakav = DAL.AccessDAL.Default.Sales.GetLastTeudaForMoked(DataManage.DataTypes.DataBase , "");
 
                 // Other Consumers.
                 pitzulRows = DAL.AccessDAL.Default.Sales.PitzulDt.Select("Customer<>" + stCustomerToCharge);
@@ -376,7 +376,7 @@ namespace Shops.BLL
             {
                 // The invoice copy search runs only against an SQL data source; any other data
                 // type shows a connection message and returns false.
-                if (DataManage.Default.DataType == DataManage.DataTypes.SQL)
+                if (DataManage.Default.DataType == DataManage.DataTypes.DataBase)
                 {
                     if (DAL.AccessDAL.Default.Sales.GetSearchCopyInvoiceDs(AccessBLL.Default.Login.Conc, AccessBLL.Default.Login.Hevra, AccessBLL.Default.StoreRoom, stHeshbon, stDate, stMoked, stTeuda))
                     {

@@ -477,7 +477,7 @@ namespace Shops.BLL
             {
                 try
                 {
-                    if (DataManage.Default.DataType == DataManage.DataTypes.SqlServer)
+                    if (DataManage.Default.DataType == DataManage.DataTypes.DataBase)
                     {
                         SynchronizeNs.SynchronizeXml.Default.SetDetails(AccessBLL.Default.ConnectionString,
                         AccessBLL.Default.XmlFolder, AccessBLL.Default.Login.Conc, AccessBLL.Default.Login.Hevra);
@@ -3049,7 +3049,7 @@ namespace Shops.BLL
             {
                 stCustomerToCharge = xForm.txtCustomerToCharge.Text;
                 stDescToCustomerToCharge = xForm.lblLakoachToChargeDesc.Text;
-                if (DataManage.Default.DataType == DataManage.DataTypes.SqlServer)
+                if (DataManage.Default.DataType == DataManage.DataTypes.DataBase)
                 {
                     bShowSumBalance = true;
                     if (!AccessBLL.Default.ShowTotalToBayer)

@@ -289,7 +289,7 @@ namespace Shops.DAL
 
                     // A result of -1 is treated as a database connection failure.
                     int nTmpTeuda = DALAccess.Default.Ept76.
-                        GetMaxTeuda(DataManage.DataTypes.MaxTeuda, stMoked);
+                        GetMaxTeuda(DataManage.DataTypes.DataBase, stMoked);
 
                     if (nTmpTeuda == -1)
                     {

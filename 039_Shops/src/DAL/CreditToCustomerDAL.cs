@@ -228,7 +228,7 @@ namespace Shops.DAL
             bool bIsTransferAccountancy = false;
 
             // check if working transfer
-            if (DataProperty.DataManage.Default.DataType == DataProperty.DataManage.DataTypes.Transfer)
+            if (DataProperty.DataManage.Default.DataType == DataProperty.DataManage.DataTypes.DataBase)
                 bIsTransferAccountancy = SelreTor.DALAccess.Default.Ept07.CheckIfTransferAccountancy(stCustomerId, stHeshbonTaktziv);
 
             // declare
@@ -294,7 +294,7 @@ namespace Shops.DAL
                 // get dataset
                 DataSet dsMonthlyBudget =
                     DataProperty.DataManage.Default.GetDataSet(
-                    DataProperty.DataManage.DataTypes.Online, stMonthlyBudgetSelect, stTableName, stDataSetName);
+                    DataProperty.DataManage.DataTypes.Xml, stMonthlyBudgetSelect, stTableName, stDataSetName);
 
                 // check if exist in data base
                 if (!DataProperty.DataManage.Default.CheckDataSet(dsMonthlyBudget, stDataSetName))

@@ -49,7 +49,7 @@ namespace Shops.DAL
                 stSql = stSql + stWhere;
                 const string fromKartDataSetName = "data";
                 DataSet dsKod = DataProperty.DataManage.Default.GetDataSet(
-                    DataProperty.DataManage.DataTypes.XmlFile, stSql, "ept011", fromKartDataSetName);
+                    DataProperty.DataManage.DataTypes.Xml, stSql, "ept011", fromKartDataSetName);
                 if (!DataProperty.DataManage.Default.CheckDataSet(dsKod, fromKartDataSetName))
                     return "";
                 // The same WHERE text that filtered the query is reused to pick the row that

@@ -138,7 +138,7 @@ namespace Shops.DAL
         public UserRec GetUserDataFromXmlFile(string stUserName)
         {
             DataSet dsPat =
-            GetUserDataSetFromDataType(DataProperty.DataManage.DataTypes.XmlFile, stUserName);
+            GetUserDataSetFromDataType(DataProperty.DataManage.DataTypes.Xml, stUserName);
             if (!SelreTor.DALAccess.Default.Ect06.CheckDataSet(dsPat))
                 return UserNotExists();
 
@@ -261,7 +261,7 @@ namespace Shops.DAL
                 }
 
                 //if the file doesn't exist - get the user from the DATABASE
-                dsUser = SelreTor.DALAccess.Default.Ect06.GetAllUsers(DataProperty.DataManage.DataTypes.XmlFile);
+                dsUser = SelreTor.DALAccess.Default.Ect06.GetAllUsers(DataProperty.DataManage.DataTypes.Xml);
                 // When the local users file gives no data, the table is seeded from the database
                 // for this user only. It is then written back, truncating the file, so the local
                 // file then holds just what is in dsUser.
@@ -306,7 +306,7 @@ namespace Shops.DAL
                 {
 
                     //check if the file exists 
-                    dsSecUser = DataProperty.DataManage.Default.GetDataSet(DataProperty.DataManage.DataTypes.XmlFile,
+                    dsSecUser = DataProperty.DataManage.Default.GetDataSet(DataProperty.DataManage.DataTypes.Xml,
                             "select * from ect062", "ect062");
                     // If the local file is empty, the full ect062 table is loaded from the
                     // database before this user's row is merged in.

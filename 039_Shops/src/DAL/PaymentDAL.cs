@@ -492,7 +492,7 @@ namespace Shops.DAL
 
 				DoTransaction = true;
 
-				DataManage.DataTypes dtType = DataManage.DataTypes.URL;
+				DataManage.DataTypes dtType = DataManage.DataTypes.DataBase;
 
 				bool retVal = AccessDAL.Default.Sales.InsertIntoTables(dsXx.Tables[tableName], dsX.Tables[tableName], ds.Tables[tableName], isBitul, dtType, DoTransaction, index);
 				// If the insert on the URL connection fails, it is rolled back and the same tables
@@ -503,7 +503,7 @@ namespace Shops.DAL
 					DataManage.Default.Rollback(index);
 
 					DoTransaction = false;
-					dtType = DataManage.DataTypes.Local;
+					dtType = DataManage.DataTypes.Xml;
 
 					retVal = AccessDAL.Default.Sales.InsertIntoTables(dsXx.Tables[tableName], dsX.Tables[tableName], ds.Tables[tableName], isBitul, dtType, DoTransaction, -1);
 					if (!retVal)
@@ -1019,7 +1019,7 @@ namespace Shops.DAL
 
 								// The refund is referenced with the next document number of the
 								// moked, read from the URL connection.
-								int iTeuda = AccessDAL.Default.Sales.GetLastTeudaForMoked(DataManage.DataTypes.URL, AccessBLL.Default.Moked) + 1;
+								int iTeuda = AccessDAL.Default.Sales.GetLastTeudaForMoked(DataManage.DataTypes.DataBase, AccessBLL.Default.Moked) + 1;
 								arkRec = AccessDAL.Default.Payment.DoBusinessTransaction(iTeuda, RetOp.ReturnWinCompleteStructure, stMisCard, stMisRef, dShumShura, 0.0, "", "", stTeudatZehut, TransCurrency.Shekel, crdType, "", 0.0, 0.0, iMisTashlumim, "", AccessBLL.Default.PaymentFile, "CS", J_Option.DoRegularBusinessTransaction, 0, "", "", true);
 								if (!arkRec.Result)
 									return false;

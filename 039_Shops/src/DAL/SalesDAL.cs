@@ -1078,7 +1078,7 @@ namespace Shops.DAL
                 {
                     case DataProperty.DataManage.DataTypes.DataBase:
                         return InsertTablesIntoDataBase(dtEpt76, dtEpt77, dtEpt761, isWithMoney,inTran,iTranIdx);
-                    case DataProperty.DataManage.DataTypes.GenericTable:
+                    case DataProperty.DataManage.DataTypes.Nothing:
                         return false;
                     case DataProperty.DataManage.DataTypes.Xml:
                         return InsertTablesIntoXmlFiles(dtEpt76, dtEpt77, dtEpt761, isWithMoney);

@@ -148,7 +148,7 @@ namespace Shops.DAL
         {
             // Reports the current data type, which may differ from the primary DataType when a
             // fallback is in use.
-            if (DataManage.Default.CurrentDataType == DataManage.DataTypes.DataSet)
+            if (DataManage.Default.CurrentDataType == DataManage.DataTypes.Xml)
                 return true;
             else
                 return false;
@@ -255,7 +255,7 @@ namespace Shops.DAL
                 // With a database primary and an xml secondary, both stores must change together:
                 // the database update is committed only after the xml file is rewritten.
                 if (DataManage.Default.DataType == DataManage.DataTypes.DataBase
-                   && DataManage.Default.SecondaryDataType == DataManage.DataTypes.DataSet)
+                   && DataManage.Default.SecondaryDataType == DataManage.DataTypes.Xml)
                 {
                     intTran = DataManage.Default.StartTransaction();
                     // A negative handle means no transaction was opened, so the update runs on its
@@ -295,7 +295,7 @@ namespace Shops.DAL
                         return true;
                     else return false;
                 }
-                else if (DataManage.Default.DataType == DataManage.DataTypes.DataSet)
+                else if (DataManage.Default.DataType == DataManage.DataTypes.Xml)
                 {
                     DataTable dtEct361 = GetEct361DataTable(stMoked, stMachsan);
                     DataSet dsSave = new DataSet();
@@ -349,7 +349,7 @@ namespace Shops.DAL
                 {
                     // When the secondary store is the backup provider, no second insert is made
                     // and the primary insert is committed alone.
-                    if (DataManage.Default.SecondaryDataType != DataManage.DataTypes.BackupProvider)
+                    if (DataManage.Default.SecondaryDataType != DataManage.DataTypes.Nothing)
                     {
                         intAffectedRows = DataManage.Default.InsertRows(
                             DataManage.DataTypes.DataSet
@@ -572,7 +572,7 @@ namespace Shops.DAL
                 // In xml mode the database may be unreachable and return null; that case counts as
                 // caught, so false is returned.
                 if (dsData == null
-                    && DataManage.Default.CurrentDataType == DataManage.DataTypes.DataSet)
+                    && DataManage.Default.CurrentDataType == DataManage.DataTypes.Xml)
                     return false;
                 // Returns true only when no conflicting row exists; errors also return false.
                 if (DataManage.Default.CheckDataSet(dsData))

@@ -249,7 +249,7 @@ namespace Shops.PL
                       
                // The transaction's document number is the last one recorded for this station plus
                // one.
-               int telneraTeuda = DAL.AccessDAL.Default.Sales.GetLastTeudaForMoked(DataProperty.DataManage.DataTypes.dtObjMoveToPay, BLL.AccessBLL.Default.Moked) + 1;
+               int telneraTeuda = DAL.AccessDAL.Default.Sales.GetLastTeudaForMoked(DataProperty.DataManage.DataTypes.DataBase, BLL.AccessBLL.Default.Moked) + 1;
                Entities.TelneraRec ss = new Entities.TelneraRec();
                ss = DAL.AccessDAL.Default.Payment.DoBusinessTransaction(telneraTeuda, DAL.PaymentDAL.RetOp.ReturnWinCompleteStructure, txtCreditCard.Text,
                  txtDateTokef.Text, Convert.ToDouble(txtPayment.Text), 0, "", txtLast4Digits.Text.Trim(), txtId.Text, Shops.DAL.PaymentDAL.TransCurrency.Shekel,

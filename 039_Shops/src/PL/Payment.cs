@@ -540,7 +540,7 @@ namespace Shops.PL
                                 credittype=PaymentDAL.CreditType.RegularPayment;
                             // The reversal gets the next document number for this Moked, which is
                             // the last one plus 1.
-                            int lastTeuda=AccessDAL.Default.Sales.GetLastTeudaForMoked(DataProperty.DataManage.DataTypes.SchuraMlay,AccessBLL.Default.Moked)+1;
+                            int lastTeuda=AccessDAL.Default.Sales.GetLastTeudaForMoked(DataProperty.DataManage.DataTypes.DataBase,AccessBLL.Default.Moked)+1;
                             // The amount is negated so the transaction undoes the charge made in
                             // the credit dialog.
                             AccessDAL.Default.Payment.DoBusinessTransaction(lastTeuda, PaymentDAL.RetOp.ReturnWinCompleteStructure, cp.txtCardId.Text, cp.txtDateTokef.Text, double.Parse(cp.txtPayment.Text) * -1, 0,

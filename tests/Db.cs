@@ -1,0 +1,34 @@
+using System.Configuration;
+using System.IO;
+using DataProperty;
+
+namespace Shops.Tests
+{
+    /// <summary>
+    /// Points DataManage.Default at the test database over ODBC, as the program does after login,
+    /// and gives each test class an XML folder of its own.
+    /// </summary>
+    public static class Db
+    {
+        public static readonly string ConnectionString = ConfigurationManager.AppSettings["ConnectionString"];
+
+        public static DataManage Connect()
+        {
+            DataManage dm = DataManage.Default;
+            dm.ClearConnections();
+            dm.cnObj = new connections(ConnectionString, 0);
+            dm.DataType = DataManage.DataTypes.DataBase;
+            dm.SecondaryDataType = DataManage.DataTypes.Xml;
+            return dm;
+        }
+
+        public static string NewXmlFolder(string stName)
+        {
+            string st = Path.Combine(Path.GetTempPath(), "shops-tests", stName);
+            if (Directory.Exists(st))
+                Directory.Delete(st, true);
+            Directory.CreateDirectory(st);
+            return st + "/";
+        }
+    }
+}
