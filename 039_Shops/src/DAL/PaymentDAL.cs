@@ -2121,6 +2121,7 @@ namespace Shops.DAL
 
 		public enum CreditType
 		{
+			NoCredit = 0,
 			RegularCredit = 1,
 			CreditFixPayment = 6,
 			RegularPayment = 8,

@@ -214,7 +214,7 @@ namespace Shops.DAL
             string stTableName = "data";
             DataSet dsInventorySchemaLocal =
                 DataManage.Default.ReadDbTableSchema(
-                    DataManage.DataTypes.DataSet
+                    0
                     , "ect361"
                     , "conc='ZZZ' AND hevra='ZZ' and moked='ZZZZZZ'"
                     , stTableName);
@@ -338,7 +338,7 @@ namespace Shops.DAL
                 // Rows go from the in-memory table into the primary data type under the
                 // transaction started above.
                 intAffectedRows = DataManage.Default.InsertRows(
-                    DataManage.DataTypes.DataSet
+                    0
                     , DataManage.Default.DataType
                     , dtEct361
                     , "ect361"
@@ -352,7 +352,7 @@ namespace Shops.DAL
                     if (DataManage.Default.SecondaryDataType != DataManage.DataTypes.Nothing)
                     {
                         intAffectedRows = DataManage.Default.InsertRows(
-                            DataManage.DataTypes.DataSet
+                            0
                             , DataManage.Default.SecondaryDataType
                             , dtEct361
                             , "ect361");

@@ -5,10 +5,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Shops.BLL;
-using Shops.BLL.Constants;
-using Shops.BLL.BillClasses;
-using Shops.BLL.BuyerClasses;
-using Shops.BLL.ProductClasses;
 
 #endregion
 
