@@ -11,3 +11,83 @@ REPLACE INTO ect06 (user_name, password, conc, hevra, shana, teur) VALUES ('kupa
 REPLACE INTO emt03 (conc, hevra, machsan, teur, ifyun_eng_3, ifyun_dec_1, ifyun_dec_2, ifyun_dec_3, ifyun_heb_1, short_keys)
   VALUES ('1', '01', '100', 'חנות ראשית', '', 0, 100, 1, 'ל', 'כ');
 REPLACE INTO ect36 (conc, hevra, kod_tnua, moked, teur) VALUES ('1', '01', '761', '000001', 'קופה 1');
+
+-- Parameters (ect02) that the program reads; '0' is every company and year, ' ' every user.
+REPLACE INTO ect02 (conc, hevra, shana, kod_parm, from_val, to_val, user_name) VALUES
+  ('1', '0', '0', 'שם', 'חברה לדוגמה', NULL, ' '),
+  ('1', '01', '0', 'שם', 'חנויות', NULL, ' '),
+  ('0', '0', '0', 'סוג-מערכת-אשכולבו', '1', NULL, ' '),
+  ('0', '0', '0', 'מצב-ישות-סגור', 'סגור', NULL, ' '),
+  ('0', '0', '0', 'מספר-עוסק-חברה', '512345678', NULL, ' '),
+  ('0', '0', '0', 'קוד-תנועה-ע-מכירה', '761', NULL, ' '),
+  ('0', '0', '0', 'קוד-כמות-יחידה', 'יח', NULL, ' '),
+  ('0', '0', '0', 'קוד-כמות-קילו', 'קג', NULL, ' '),
+  ('0', '0', '0', 'קוד-כמות-גרם', 'גר', NULL, ' '),
+  ('0', '0', '0', 'שיטת-חיוב-ק-תק-אב', 'אב', NULL, ' '),
+  ('0', '0', '0', 'הצ-מ-ב-ד-פ-מ-אשכולבו', 'כ', NULL, ' '),
+  ('0', '0', '0', 'סיסמת-ש-מחיר-אשכולבו', '4321', NULL, ' '),
+  ('0', '0', '0', 'הצ-יתרת-תק-ב-ח-אשכולבו', 'כ', NULL, ' '),
+  ('0', '0', '0', 'חשבון-תקציב-מחדלי', '7000', NULL, ' '),
+  ('0', '0', '0', 'סכום-מקס-עסקה-מזדמן', '1000', NULL, ' '),
+  ('0', '0', '0', 'אשכולבו-אשראי-חודשי', 'ל', NULL, ' '),
+  ('0', '0', '0', 'אשכולבו-תח-תק-לחיוב', 'ל', NULL, ' '),
+  ('0', '0', '0', 'סימן-מפריד-בקורא-צק', '/', NULL, ' '),
+  ('0', '0', '0', 'סוג-תקבול-מזומן', '01', NULL, ' '),
+  ('0', '0', '0', 'סוג-תקבול-המחאה', '02', NULL, ' '),
+  ('0', '0', '0', 'סוג-תקבול-שובר-חיוב', '03', NULL, ' '),
+  ('0', '0', '0', 'סוג-תקבול-שובר-זיכוי', '04', NULL, ' '),
+  ('0', '0', '0', 'טב-ק-קוד-תק-אשכולבו', 'קוד-תקבול', NULL, ' '),
+  ('0', '0', '0', 'אפ-לבצע-עיסקה-בקרדיט', 'כ', NULL, ' '),
+  ('0', '0', '0', 'מספר-תש-עיסקה-קרדיט', '12', NULL, ' '),
+  ('0', '0', '0', 'מספר-תשלומים-באשראי', '3', NULL, ' '),
+  ('0', '0', '0', 'סכום-הפרשים-אשכולבו', '0.1', '0.05', ' '),
+  ('0', '0', '0', 'הפ-ע-עס-המ-אשכולבו', '100', '0', ' ');
+
+-- Card codes: the card company (ect11.kod) and its receipt code (eteur), and the value date rule.
+REPLACE INTO ect11 (conc, hevra, tavla, kod, teur, eteur) VALUES
+  ('0', '0', 'קוד-תקבול', '1', 'ישראכרט', '11'), ('0', '0', 'קוד-תקבול', '2', 'ויזה כאל', '12'),
+  ('0', '0', 'קוד-תקבול', '3', 'דיינרס', '13'), ('0', '0', 'קוד-תקבול', '4', 'אמריקן אקספרס', '14'),
+  ('0', '0', 'קוד-תקבול', '5', 'JCB', '15'), ('0', '0', 'קוד-תקבול', '6', 'לאומי קארד', '16');
+REPLACE INTO eht211 (conc, hevra, kod, from_yom, to_yom, shotef, tosefet_yamim) VALUES
+  ('1', '01', '12', 1, 31, 'ל', 30);
+REPLACE INTO ect14 (conc, hevra, bank) VALUES ('1', '01', '12');
+
+-- Products: two by the unit, one by weight.
+REPLACE INTO emv012 (conc, hevra, parit, teur, teur_parit_win, kod_kamut, teur_kod_kamut, shem_katzar, matzav, parit_mchiron, parit_mivtza) VALUES
+  ('1', '01', '1001', 'לחם', 'לחם', 'יח', 'יחידה', 'לחם', 'פעיל', '1001', NULL),
+  ('1', '01', '1002', 'חלב', 'חלב', 'יח', 'יחידה', 'חלב', 'פעיל', '1002', NULL),
+  ('1', '01', '2001', 'עגבניות', 'עגבניות', 'קג', 'קילו', 'עגבניות', 'פעיל', '2001', NULL);
+REPLACE INTO emt01 (conc, hevra, parit, shem_katzar, kod_kamut, teur) VALUES
+  ('1', '01', '1001', 'לחם', 'יח', 'לחם'), ('1', '01', '1002', 'חלב', 'יח', 'חלב'),
+  ('1', '01', '2001', 'עגבניות', 'קג', 'עגבניות');
+
+-- Customers: a parent, one charged on account (its budget is charged to the parent), and one
+-- external customer who pays.
+REPLACE INTO ept01 (conc, hevra, kod_taktziv, teur, kod_kvutza, matzav, kod_taktziv_av, sw_mechira_hitzoni, tikrat_ashray, mchiron) VALUES
+  ('1', '01', '10', 'רשת גנים', 'A', 'פעיל', '10', 'ל', 5000, 'M1'),
+  ('1', '01', '100', 'גן ילדים', 'A', 'פעיל', '10', 'ל', 1000, 'M1'),
+  ('1', '01', '900', 'לקוח מזדמן', 'A', 'פעיל', '900', 'כ', 0, 'M1');
+REPLACE INTO ept011 (conc, hevra, kod_tachlifi, kod_taktziv) VALUES ('1', '01', '5555', '100');
+
+-- Price lists: the group's list M1 over the base list BASE, rounded to 2 places.
+REPLACE INTO est153 (conc, hevra, machsan, kod_kvutza, mchiron) VALUES ('1', '01', '100', 'A', 'M1');
+REPLACE INTO est02 (conc, hevra, mchiron, igul_mchir) VALUES ('1', '01', 'M1', 2), ('1', '01', 'BASE', 2);
+REPLACE INTO est03 (conc, hevra, mchiron, d_tokef, mchiron_basis, achuz_basis) VALUES
+  ('1', '01', 'M1', '2020-01-01', 'BASE', 0);
+REPLACE INTO est04 (conc, hevra, mchiron, d_tokef, parit, mchir, achuz_hanacha, mchiron_basis, achuz_basis) VALUES
+  ('1', '01', 'M1', '2020-01-01', '1001', 8.5, 0, NULL, 0),
+  ('1', '01', 'M1', '2020-01-01', '2001', 7.9, 0, NULL, 0),
+  ('1', '01', 'BASE', '2020-01-01', '1002', 6.2, 0, NULL, 0);
+
+-- Budgets: the yearly budget of the parent, the store room's rule and monthly budget.
+DELETE FROM ept07 WHERE conc = '1' AND hevra = '01';
+INSERT INTO ept07 (conc, hevra, shana, kod_taktziv, heshbon_taktziv, kod_tnua, sug_tnua, schum_mdr, stat) VALUES
+  ('1', '01', YEAR(CURDATE()), '10', '7000', '761', 'פז', 2000, NULL),
+  ('1', '01', YEAR(CURDATE()), '100', '7000', '761', 'פז', 1000, NULL);
+REPLACE INTO ept14 (conc, hevra, machsan, kod_taktziv, tikrat_ashray, shitat_hyuv) VALUES ('1', '01', '100', '100', 1000, 'אב');
+REPLACE INTO emt035 (conc, hevra, machsan, kod_taktziv, schum) VALUES ('1', '01', '100', '100', 500);
+
+-- A shortcut set of the store room.
+REPLACE INTO emt033 (conc, hevra, machsan, kod_set, teur) VALUES ('1', '01', '100', '1', 'מאפייה');
+REPLACE INTO emt034 (conc, hevra, machsan, kod_set, short_kod, parit) VALUES
+  ('1', '01', '100', '1', '1', '1001'), ('1', '01', '100', '1', '2', '1002');

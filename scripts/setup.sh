@@ -4,13 +4,17 @@
 set -e
 cd "$(dirname "$0")/.."
 export DEBIAN_FRONTEND=noninteractive
-pkgs="mono-complete xvfb xauth mariadb-server mariadb-client unixodbc odbc-mariadb cups cups-client cups-bsd printer-driver-cups-pdf xdotool imagemagick poppler-utils fonts-dejavu-core"
+pkgs="mono-complete xvfb xauth mariadb-server mariadb-client unixodbc odbc-mariadb cups cups-client cups-bsd printer-driver-cups-pdf gcc libc6-dev unixodbc-dev xdotool imagemagick poppler-utils fonts-dejavu-core"
 need=""
 for p in $pkgs; do dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"; done
 if [ -n "$need" ]; then
   apt-get update -q
   apt-get install -y -q --no-install-recommends $need
 fi
+
+# The ODBC driver's wide-string lengths, mended for Mono (stubs/odbcwchar.c)
+gcc -shared -fPIC -O2 -o /usr/local/lib/libshopsodbc.so stubs/odbcwchar.c -Wl,--no-as-needed -lodbc -ldl
+grep -q libshopsodbc /etc/mono/config || sed -i 's|^<configuration>|<configuration>\n\t<dllmap dll="libodbc.so.2" target="/usr/local/lib/libshopsodbc.so"/>|' /etc/mono/config
 
 # MariaDB
 install -m 644 db/mariadb.cnf /etc/mysql/mariadb.conf.d/99-shops.cnf
