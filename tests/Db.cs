@@ -10,7 +10,7 @@ namespace Shops.Tests
     /// </summary>
     public static class Db
     {
-        public static readonly string ConnectionString = ConfigurationManager.AppSettings["ConnectionString"];
+        public static readonly string ConnectionString = string.Format(ConfigurationManager.AppSettings["ConnectionString"], "kupai", "1234");
 
         public static DataManage Connect()
         {
