@@ -9,7 +9,7 @@ GRANT ALL ON shopsz.* TO 'kupai'@'localhost', 'kupai'@'%';
 -- (BrasaZo.Functions.EncryptDecrypt of '1234').
 REPLACE INTO ect06 (user_name, password, conc, hevra, shana, teur) VALUES ('kupai', 'JIHO', '1', '01', YEAR(CURDATE()), 'קופאי');
 REPLACE INTO emt03 (conc, hevra, machsan, teur, ifyun_eng_3, ifyun_dec_1, ifyun_dec_2, ifyun_dec_3, ifyun_heb_1, short_keys)
-  VALUES ('1', '01', '100', 'חנות ראשית', '', 0, 100, 1, 'ל', 'כ');
+  VALUES ('1', '01', '100', 'חנות ראשית', '', 1, 100, 1, 'ל', 'כ');
 REPLACE INTO ect36 (conc, hevra, kod_tnua, moked, teur) VALUES ('1', '01', '761', '000001', 'קופה 1');
 
 -- Parameters (ect02) that the program reads; '0' is every company and year, ' ' every user.
@@ -30,7 +30,7 @@ REPLACE INTO ect02 (conc, hevra, shana, kod_parm, from_val, to_val, user_name) V
   ('0', '0', '0', 'חשבון-תקציב-מחדלי', '7000', NULL, ' '),
   ('0', '0', '0', 'סכום-מקס-עסקה-מזדמן', '1000', NULL, ' '),
   ('0', '0', '0', 'אשכולבו-אשראי-חודשי', 'ל', NULL, ' '),
-  ('0', '0', '0', 'אשכולבו-תח-תק-לחיוב', 'ל', NULL, ' '),
+  ('0', '0', '0', 'אשכולבו-תח-תק-לחיוב', 'כ', NULL, ' '),
   ('0', '0', '0', 'סימן-מפריד-בקורא-צק', '/', NULL, ' '),
   ('0', '0', '0', 'סוג-תקבול-מזומן', '01', NULL, ' '),
   ('0', '0', '0', 'סוג-תקבול-המחאה', '02', NULL, ' '),
@@ -52,19 +52,20 @@ REPLACE INTO eht211 (conc, hevra, kod, from_yom, to_yom, shotef, tosefet_yamim) 
   ('1', '01', '12', 1, 31, 'ל', 30);
 REPLACE INTO ect14 (conc, hevra, bank) VALUES ('1', '01', '12');
 
--- Products: two by the unit, one by weight.
+-- Products: two by the unit, one by weight, one with no price; the cashier types the short name (shem_katzar).
 REPLACE INTO emv012 (conc, hevra, parit, teur, teur_parit_win, kod_kamut, teur_kod_kamut, shem_katzar, matzav, parit_mchiron, parit_mivtza) VALUES
-  ('1', '01', '1001', 'לחם', 'לחם', 'יח', 'יחידה', 'לחם', 'פעיל', '1001', NULL),
-  ('1', '01', '1002', 'חלב', 'חלב', 'יח', 'יחידה', 'חלב', 'פעיל', '1002', NULL),
-  ('1', '01', '2001', 'עגבניות', 'עגבניות', 'קג', 'קילו', 'עגבניות', 'פעיל', '2001', NULL);
+  ('1', '01', '1001', 'לחם', 'לחם', 'יח', 'יחידה', '1001', 'פעיל', '1001', NULL),
+  ('1', '01', '1002', 'חלב', 'חלב', 'יח', 'יחידה', '1002', 'פעיל', '1002', NULL),
+  ('1', '01', '2001', 'עגבניות', 'עגבניות', 'קג', 'קילו', '2001', 'פעיל', '2001', NULL),
+  ('1', '01', '3001', 'מוצר ללא מחיר', 'מוצר ללא מחיר', 'יח', 'יחידה', '3001', 'פעיל', '3001', NULL);
 REPLACE INTO emt01 (conc, hevra, parit, shem_katzar, kod_kamut, teur) VALUES
-  ('1', '01', '1001', 'לחם', 'יח', 'לחם'), ('1', '01', '1002', 'חלב', 'יח', 'חלב'),
-  ('1', '01', '2001', 'עגבניות', 'קג', 'עגבניות');
+  ('1', '01', '1001', '1001', 'יח', 'לחם'), ('1', '01', '1002', '1002', 'יח', 'חלב'),
+  ('1', '01', '2001', '2001', 'קג', 'עגבניות'), ('1', '01', '3001', '3001', 'יח', 'מוצר ללא מחיר');
 
 -- Customers: a parent, one charged on account (its budget is charged to the parent), and one
 -- external customer who pays.
 REPLACE INTO ept01 (conc, hevra, kod_taktziv, teur, kod_kvutza, matzav, kod_taktziv_av, sw_mechira_hitzoni, tikrat_ashray, mchiron) VALUES
-  ('1', '01', '10', 'רשת גנים', 'A', 'פעיל', '10', 'ל', 5000, 'M1'),
+  ('1', '01', '10', 'רשת גנים', 'A', 'פעיל', '10', 'ל', 0, 'M1'),
   ('1', '01', '100', 'גן ילדים', 'A', 'פעיל', '10', 'ל', 1000, 'M1'),
   ('1', '01', '900', 'לקוח מזדמן', 'A', 'פעיל', '900', 'כ', 0, 'M1');
 REPLACE INTO ept011 (conc, hevra, kod_tachlifi, kod_taktziv) VALUES ('1', '01', '5555', '100');

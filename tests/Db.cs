@@ -22,6 +22,18 @@ namespace Shops.Tests
             return dm;
         }
 
+        /// <summary>
+        /// A total of the Z-report database (Ztbl).
+        /// </summary>
+        public static double Z(string stColumn)
+        {
+            using (System.Data.Odbc.OdbcConnection cn = new System.Data.Odbc.OdbcConnection(ConfigurationManager.AppSettings["SalesConnectionString"]))
+            {
+                cn.Open();
+                return System.Convert.ToDouble(new System.Data.Odbc.OdbcCommand("SELECT " + stColumn + " FROM Ztbl", cn).ExecuteScalar());
+            }
+        }
+
         public static string NewXmlFolder(string stName)
         {
             string st = Path.Combine(Path.GetTempPath(), "shops-tests", stName);

@@ -1,9 +1,12 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Shops.BLL;
+using Shops.PL;
 using Xunit;
 
 namespace Shops.Tests
@@ -55,9 +58,119 @@ namespace Shops.Tests
             th.SetApartmentState(ApartmentState.STA);
             th.Start();
             if (!th.Join(iSeconds * 1000))
-                throw new TimeoutException("the job did not end");
+            {
+                string stForms = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + Message(f)));
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    f.BeginInvoke(new Action(() => Application.ExitThread()));
+                throw new TimeoutException("the job did not end: " + stForms);
+            }
             if (exJob != null)
                 throw exJob;
+        }
+    
+        /// <summary>
+        /// Starts the program as Program.Main does, logs in, and runs the job on the sales screen;
+        /// every other form, message boxes too, goes to the answer. The messages shown are kept.
+        /// </summary>
+        public static List<string> OnSalesScreen(Action<CashRegister> job, Action<Form> answer = null)
+        {
+            ReadSettings();
+            List<string> lstMessages = new List<string>();
+            Exception exJob = null;
+            bool bStarted = false;
+            Run(() => AccessBLL.Default.StartApplication(), f =>
+            {
+                if (f is Login login)
+                {
+                    login.txtUserName.Text = "kupai";
+                    login.txtPassword.Text = "1234";
+                    login.btnOk.PerformClick();
+                }
+                else if (f is CashRegister cash)
+                {
+                    if (bStarted)
+                        return;
+                    bStarted = true;
+                    // Run from the message loop, not from this timer's tick, so that the timer
+                    // still answers the dialogs the job opens.
+                    cash.BeginInvoke(new Action(() =>
+                    {
+                        try { job(cash); }
+                        catch (Exception ex) { exJob = ex; }
+                        cash.Close();
+                    }));
+                }
+                else
+                {
+                    string stText = Message(f);
+                    if (stText != null && !lstMessages.Contains(stText))
+                        lstMessages.Add(stText);
+                    if (answer != null)
+                        answer(f);
+                    if (stText != null && f.Visible)
+                        Press(f, "OK", "No");
+                }
+            });
+            if (exJob != null)
+                throw exJob;
+            return lstMessages;
+        }
+
+        /// <summary>
+        /// A key pressed on a control of the form, handed to its KeyDown handlers as the keyboard
+        /// would.
+        /// </summary>
+        public static void Key(Control ctl, Keys keys)
+        {
+            ctl.Focus();
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(ctl, new object[] { new KeyEventArgs(keys) });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Types the text into the control and presses Return.
+        /// </summary>
+        public static void Enter(Control ctl, string stText)
+        {
+            ctl.Focus();
+            ctl.Text = stText;
+            Key(ctl, Keys.Return);
+        }
+
+        /// <summary>
+        /// The text of a message box, or null when the form is not one.
+        /// </summary>
+        public static string Message(Form f)
+        {
+            FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return fi == null ? null : (string)fi.GetValue(f);
+        }
+
+        /// <summary>
+        /// Clicks the first button of the form whose text is one of those given.
+        /// </summary>
+        public static void Press(Form f, params string[] stTexts)
+        {
+            foreach (string st in stTexts)
+            {
+                Button btn = All(f).OfType<Button>().FirstOrDefault(b => b.Text == st);
+                if (btn != null)
+                {
+                    btn.PerformClick();
+                    return;
+                }
+            }
+        }
+
+        public static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control cc in All(c))
+                    yield return cc;
+            }
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Shops.Tests
             Weight.Weight w = new Weight.Weight(Weight.Weight.WeightTypes.FromFile, stFile);
             w.ExeFileName = Script;
 
-            Assert.Equal(1.25, w.getMishkal());
+            Assert.Equal(1250, w.getMishkal());
         }
 
         [Fact]

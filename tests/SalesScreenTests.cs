@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using DataProperty;
+using Shops.BLL;
+using Shops.PL;
+using Xunit;
+using Msg = ApplicationMessages.ApplicationMessages;
+
+namespace Shops.Tests
+{
+    /// <summary>
+    /// The jobs of the sales screen, done with the keys the cashier presses, from the program's start.
+    /// </summary>
+    [Collection("db")]
+    public class SalesScreenTests
+    {
+        private static DataTable Query(string stSql)
+        {
+            return Db.Connect().GetDataSet(0, stSql, "data").Tables[0];
+        }
+
+        private static int LastTeuda()
+        {
+            DataTable dt = Query("SELECT COALESCE(MAX(teuda), 0) FROM ept76 WHERE conc = '1' AND moked = '000001'");
+            return Convert.ToInt32(dt.Rows[0][0]);
+        }
+
+        private static double Hakafa()
+        {
+            return Db.Z("Hakafa");
+        }
+
+        /// <summary>Customer, product and amount as the cashier types them.</summary>
+        private static void Line(CashRegister cash, string stProduct, string stAmount)
+        {
+            Till.Enter(cash.txtProduct, stProduct);
+            Till.Enter(cash.txtKamut, stAmount);
+        }
+
+        [Fact]
+        public void ASaleOnAccountIsFinishedWithF6()
+        {
+            int iTeuda = LastTeuda();
+            double dHakafa = Hakafa();
+            string stCustomer = null, stBuyer = null, stSum = null;
+
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                stCustomer = cash.txtCustomerToCharge.Text;
+                stBuyer = cash.txtCustomer.Text;
+                Line(cash, "1001", "2");
+                stSum = cash.txtSum.Text;
+                Till.Key(cash.txtProduct, Keys.F6);
+            });
+
+            Assert.Equal("10", stCustomer);
+            Assert.Equal("100", stBuyer);
+            Assert.Equal("17.00", stSum);
+            Assert.Equal(iTeuda + 1, LastTeuda());
+            DataTable dt = Query("SELECT ept76.heshbon, ept76.kod_kone, ept76.schum_knia, ept77.parit, ept77.kamut, ept77.mchir FROM ept76 JOIN ept77 USING (conc, hevra, shana, moked, teuda) WHERE ept76.conc = '1' AND ept76.moked = '000001' AND ept76.teuda = " + (iTeuda + 1));
+            Assert.Equal("10", dt.Rows[0]["heshbon"]);
+            Assert.Equal("100", dt.Rows[0]["kod_kone"]);
+            Assert.Equal(17m, dt.Rows[0]["schum_knia"]);
+            Assert.Equal("1001", dt.Rows[0]["parit"]);
+            Assert.Equal(dHakafa + 17, Hakafa(), 2);
+        }
+    
+        [Fact]
+        public void ACardIsMappedToItsCustomer()
+        {
+            string stCustomer = null, stBuyer = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "5555");
+                stCustomer = cash.txtCustomerToCharge.Text;
+                stBuyer = cash.txtCustomer.Text;
+            });
+
+            Assert.Equal("10", stCustomer);
+            Assert.Equal("100", stBuyer);
+        }
+
+        [Fact]
+        public void AnUnknownProductAndAProductWithNoPriceAreRefused()
+        {
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Enter(cash.txtProduct, "9999");
+                Till.Enter(cash.txtProduct, "3001");
+            });
+
+            Assert.Contains(Msg.Default.Product.ProductNotExists, lst);
+            Assert.Contains(Msg.Default.Product.NoPriceToProduct, lst);
+        }
+
+        [Fact]
+        public void APriceComesFromTheCustomersListOrItsBaseList()
+        {
+            string stDesc = null, stSum = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Enter(cash.txtProduct, "1001");
+                stDesc = cash.lblProductDesc.Text;
+                Till.Enter(cash.txtKamut, "1");
+                Line(cash, "1002", "1");
+                stSum = cash.txtSum.Text;
+            });
+
+            Assert.Equal("לחם", stDesc.Trim());
+            Assert.Equal("14.70", stSum);
+        }
+
+        [Fact]
+        public void AnAmountOfUnitsMustBeWholeAndABigOneIsAskedAbout()
+        {
+            string stSum = null;
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Line(cash, "1001", "2.5");
+                Till.Enter(cash.txtKamut, "150");
+                stSum = cash.txtSum.Text;
+            });
+
+            Assert.Contains(Msg.Default.Sales.AmountNotValid, lst);
+            Assert.Contains(Msg.Default.Sales.AmountTooBig, lst);
+            Assert.Equal("", stSum);
+        }
+
+        [Fact]
+        public void CreditIsRefusedOverTheBudget()
+        {
+            string stSum = null;
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Line(cash, "1001", "300");
+                stSum = cash.txtSum.Text;
+            }, f => Till.Press(f, "Yes"));
+
+            Assert.Equal("", stSum);
+            Assert.Contains(lst, st => st.EndsWith(Msg.Default.Customer.CanNotBuy.Substring(Msg.Default.Customer.CanNotBuy.IndexOf('}') + 1)));
+        }
+
+        [Fact]
+        public void TheWeightIsTakenFromTheScaleWithSpace()
+        {
+            string stAmount = null, stSum = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Enter(cash.txtProduct, "2001");
+                Till.Key(cash.txtKamut, Keys.Space);
+                stAmount = cash.txtKamut.Text;
+                Till.Key(cash.txtKamut, Keys.Return);
+                stSum = cash.txtSum.Text;
+            });
+
+            Assert.Equal("1.25", stAmount);
+            Assert.Equal("9.88", stSum);
+        }
+
+        [Fact]
+        public void F2RepeatsTheLastProductAndF4DeletesTheLastLine()
+        {
+            string stRepeated = null, stSum = null;
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Line(cash, "1001", "1");
+                Line(cash, "1002", "1");
+                Till.Key(cash.txtProduct, Keys.F2);
+                stRepeated = cash.txtProduct.Text;
+                Till.Key(cash.txtProduct, Keys.Return);
+                Till.Enter(cash.txtKamut, "1");
+                Till.Key(cash.txtProduct, Keys.F4);
+                stSum = cash.txtSum.Text;
+            }, f => Till.Press(f, "Yes"));
+
+            Assert.Equal("1002", stRepeated);
+            Assert.Contains(string.Format(Msg.Default.Product.DeleteProduct, "חלב"), lst);
+            Assert.Equal("14.70", stSum);
+        }
+
+        [Fact]
+        public void InTheGridInsertRepeatsALineAndDeleteRemovesOne()
+        {
+            string stRepeated = null, stSum = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Line(cash, "1001", "1");
+                Line(cash, "1002", "1");
+                cash.dGVRows.CurrentCell = cash.dGVRows.Rows[1].Cells[1];
+                Till.Key(cash.dGVRows, Keys.Insert);
+                stRepeated = cash.txtProduct.Text;
+                cash.dGVRows.CurrentCell = cash.dGVRows.Rows[0].Cells[1];
+                Till.Key(cash.dGVRows, Keys.Delete);
+                stSum = cash.txtSum.Text;
+            }, f => Till.Press(f, "Yes"));
+
+            Assert.Equal("1001", stRepeated);
+            Assert.Equal("8.50", stSum);
+        }
+
+        [Fact]
+        public void APriceIsChangedOnlyWithTheManagersPassword()
+        {
+            int iAsked = 0;
+            string stSum = null;
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Line(cash, "1001", "2");
+                Till.Key(cash.dGVRows, Keys.Control | Keys.C);
+                stSum = cash.txtSum.Text;
+            }, f =>
+            {
+                if (f is ManagerPwd pwd)
+                {
+                    pwd.txtPassword.Text = ++iAsked == 1 ? "1111" : "4321";
+                    pwd.btnOk.PerformClick();
+                }
+                else if (f is ChangePriceToProduct price)
+                {
+                    price.txtNewPrice.Text = "5";
+                    price.btnOk.PerformClick();
+                }
+                else
+                    Till.Press(f, "OK");
+            });
+
+            Assert.Contains(Msg.Default.Product.WrongPwd, lst);
+            Assert.Equal(2, iAsked);
+            Assert.Equal("10.00", stSum);
+        }
+
+        [Fact]
+        public void AnAmountIsChangedInTheGrid()
+        {
+            string stSum = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Line(cash, "1001", "2");
+                Till.Key(cash.dGVRows, Keys.Control | Keys.K);
+                stSum = cash.txtSum.Text;
+            }, f =>
+            {
+                if (f is ChangeKamutToProduct kamut)
+                {
+                    kamut.txtNewKamut.Text = "3";
+                    kamut.btnOk.PerformClick();
+                }
+            });
+
+            Assert.Equal("25.50", stSum);
+        }
+
+        [Fact]
+        public void F7CancelsTheSale()
+        {
+            int iTeuda = LastTeuda();
+            string stSum = null, stCustomer = null;
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Line(cash, "1001", "1");
+                Till.Key(cash.txtProduct, Keys.F7);
+                stSum = cash.txtSum.Text;
+                stCustomer = cash.txtCustomerToCharge.Text;
+            }, f => Till.Press(f, "Yes"));
+
+            Assert.Contains(Msg.Default.Sales.CancelSaleQuestion, lst);
+            Assert.Equal("", stSum);
+            Assert.Equal("", stCustomer);
+            Assert.Equal(iTeuda, LastTeuda());
+        }
+    }
+}
