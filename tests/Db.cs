@@ -2,6 +2,9 @@ using System.Configuration;
 using System.IO;
 using DataProperty;
 
+// The program's classes are singletons over one database and one printer: the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Shops.Tests
 {
     /// <summary>

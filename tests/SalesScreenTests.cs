@@ -281,5 +281,156 @@ namespace Shops.Tests
             Assert.Equal("", stCustomer);
             Assert.Equal(iTeuda, LastTeuda());
         }
+    
+        [Fact]
+        public void F5FinishesTheSaleAndPrintsTheReceipt()
+        {
+            int iTeuda = LastTeuda();
+            string stPdf = ReportingTests.PrintedPdf(() => Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Line(cash, "1002", "1");
+                Till.Key(cash.txtProduct, Keys.F5);
+            }));
+
+            Assert.Equal(iTeuda + 1, LastTeuda());
+            Assert.NotNull(stPdf);
+        }
+
+        [Fact]
+        public void ReturnOnAnEmptyProductLineFinishesTheSaleWithItsComment()
+        {
+            int iTeuda = LastTeuda();
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Key(cash.txtProduct, Keys.F10);
+                Assert.True(cash.txtComment.Visible);
+                cash.txtComment.Text = "לגן";
+                Line(cash, "1001", "1");
+                Till.Enter(cash.txtProduct, "");
+                Till.Key(cash.txtKamut, Keys.Return);
+            });
+
+            Assert.Equal(iTeuda + 1, LastTeuda());
+            Assert.Equal("לגן", Query("SELECT comment_1 FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
+        }
+
+        [Fact]
+        public void F9ShowsTheStockAndThePriceOfAProduct()
+        {
+            string stPrice = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Key(cash.txtProduct, Keys.F9);
+            }, f =>
+            {
+                if (f is SelMlaiAndPriceToProduct frm)
+                {
+                    frm.txtProduct.Text = "1001";
+                    frm.btnShow.PerformClick();
+                    stPrice = frm.lblPrice.Text;
+                    frm.btnCancel.PerformClick();
+                }
+            });
+
+            Assert.Equal("מחיר: 8.50", stPrice);
+        }
+
+        [Fact]
+        public void AShortcutSetIsChosenAndKeptInTheSettings()
+        {
+            string stSet = null, stProduct = null;
+            System.Configuration.KeyValueConfigurationCollection settings;
+            try
+            {
+                Till.OnSalesScreen(cash =>
+                {
+                    Till.Key(cash.txtProduct, Keys.Control | Keys.S);
+                    cash.cmbShortcutsSet.SelectedValue = "1";
+                    Till.Key(cash.cmbShortcutsSet, Keys.Return);
+                    stSet = cash.lblShortcutSetDesc.Text;
+                    Till.Enter(cash.txtCustomerToCharge, "100");
+                    Till.Enter(cash.txtProduct, "2");
+                    stProduct = cash.lblProductDesc.Text;
+                });
+                settings = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings;
+                Assert.Equal("1", settings["LastShortcutSet"].Value);
+                Assert.Equal("מאפייה", settings["LastShortcutDesc"].Value);
+            }
+            finally
+            {
+                AccessDALScreen().UpdateConfigFile("LastShortcutSet", "");
+                AccessDALScreen().UpdateConfigFile("LastShortcutDesc", "");
+            }
+
+            Assert.EndsWith("מאפייה", stSet);
+            Assert.Equal("חלב", stProduct.Trim());
+        }
+
+        private static Shops.DAL.ScreenDAL AccessDALScreen()
+        {
+            return Shops.DAL.AccessDAL.Default.Screen;
+        }
+
+        [Fact]
+        public void CtrlLShowsTheCreditBalance()
+        {
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Key(cash.txtProduct, Keys.Control | Keys.L);
+            });
+
+            Assert.Contains(lst, st => st.StartsWith("יתרת אשראי לרשת גנים היא"));
+        }
+
+        [Fact]
+        public void F8PicksTheCustomerFromAList()
+        {
+            string stCustomer = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Key(cash.txtCustomerToCharge, Keys.F8);
+                stCustomer = cash.txtCustomerToCharge.Text;
+            }, f =>
+            {
+                if (f is Iturit frm)
+                {
+                    foreach (DataGridViewRow r in frm.DgvIturit.Rows)
+                        if (r.Cells[1].Value.ToString().Trim() == "900")
+                            frm.DgvIturit.CurrentCell = r.Cells[0];
+                    frm.btnOk.PerformClick();
+                }
+            });
+
+            Assert.Equal("900", stCustomer);
+        }
+
+        [Fact]
+        public void F3RefreshesTheXmlFolder()
+        {
+            string stFile = System.IO.Path.Combine(AccessBLL.Default.XmlFolder ?? "", "emt034.xml");
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                stFile = System.IO.Path.Combine(AccessBLL.Default.XmlFolder, "emt034.xml");
+                System.IO.File.Delete(stFile);
+                Till.Key(cash.txtCustomerToCharge, Keys.F3);
+                for (int i = 0; i < 40 && !System.IO.File.Exists(stFile); i++)
+                    System.Threading.Thread.Sleep(250);
+            }, f => Till.Press(f, "Yes"));
+
+            Assert.Contains(Msg.Default.Synchronize.ExecuteSynchronizeQuestion, lst);
+            Assert.True(System.IO.File.Exists(stFile));
+        }
+
+        [Fact]
+        public void EscapeAsksBeforeLeaving()
+        {
+            List<string> lst = Till.OnSalesScreen(cash => Till.Key(cash.txtCustomerToCharge, Keys.Escape));
+
+            Assert.Contains(Msg.Default.Screen.CloseApplication, lst);
+        }
     }
 }

@@ -123,8 +123,14 @@ namespace Shops.Tests
         public static void Key(Control ctl, Keys keys)
         {
             ctl.Focus();
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(ctl, new object[] { new KeyEventArgs(keys) });
+            // The handlers of the KeyDown event are called as they are, whatever the control's own
+            // key handling does (Mono's combo box keeps Return to itself).
+            object key = typeof(Control).GetField("KeyDownEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            System.ComponentModel.EventHandlerList events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component)
+                .GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ctl, null);
+            KeyEventHandler handler = events[key] as KeyEventHandler;
+            if (handler != null)
+                handler(ctl, new KeyEventArgs(keys));
             Application.DoEvents();
         }
 
