@@ -37,6 +37,17 @@ namespace Shops.Tests
             }
         }
 
+        /// <summary>
+        /// Runs SQL as MariaDB's administrator (the local root account), as the machine's operator would.
+        /// </summary>
+        public static void Root(string stSql)
+        {
+            System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mysql", "--delimiter=$$ -e \"" + stSql + "\"") { UseShellExecute = false });
+            p.WaitForExit();
+            if (p.ExitCode != 0)
+                throw new System.InvalidOperationException("mysql failed: " + stSql);
+        }
+
         public static string NewXmlFolder(string stName)
         {
             string st = Path.Combine(Path.GetTempPath(), "shops-tests", stName);

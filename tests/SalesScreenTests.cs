@@ -432,5 +432,42 @@ namespace Shops.Tests
 
             Assert.Contains(Msg.Default.Screen.CloseApplication, lst);
         }
+    
+        [Fact]
+        public void OfflineASaleGoesToTheXmlFolderAndIsUploadedAtTheNextStart()
+        {
+            int iCount = Convert.ToInt32(Query("SELECT COUNT(*) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]);
+            string stMessage = null, stXml = null, stFile = null;
+            Till.OnSalesScreen(cash =>
+            {
+                stFile = System.IO.Path.Combine(AccessBLL.Default.XmlFolder, "ept76.xml");
+                for (int i = 0; i < 40 && !System.IO.File.Exists(stFile); i++)
+                    System.Threading.Thread.Sleep(250);
+                // The database goes out of reach: the user loses it and its connections are cut.
+                Db.Root("REVOKE ALL ON shops.* FROM 'kupai'@'localhost', 'kupai'@'%'");
+                Db.Root("BEGIN NOT ATOMIC FOR r IN (SELECT id FROM information_schema.processlist WHERE user = 'kupai') DO KILL CONNECTION r.id; END FOR; END");
+                try
+                {
+                    Till.Enter(cash.txtCustomerToCharge, "100");
+                    Line(cash, "1001", "1");
+                    stMessage = cash.lblMessages.Text;
+                    Till.Key(cash.txtProduct, Keys.F6);
+                    stXml = System.IO.File.ReadAllText(stFile);
+                }
+                finally
+                {
+                    Db.Root("GRANT ALL ON shops.* TO 'kupai'@'localhost', 'kupai'@'%'");
+                }
+            });
+
+            Assert.Equal(Msg.Default.Synchronize.WorkingOffline, stMessage);
+            Assert.Contains("<kod_kone>100</kod_kone>", stXml);
+            Assert.Contains("<schum_knia>8.5</schum_knia>", stXml);
+
+            Till.OnSalesScreen(cash => { });
+
+            Assert.Equal(iCount + 1, Convert.ToInt32(Query("SELECT COUNT(*) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]));
+            Assert.DoesNotContain("<kod_kone>", System.IO.File.ReadAllText(stFile));
+        }
     }
 }

@@ -39,7 +39,10 @@ namespace Shops.Tests
         [Fact]
         public void AWrongPasswordAndAnEmptyUserAreRefused()
         {
+            // With the user's local copy (written at a login) a failed connection is taken for
+            // working offline; before it, the database refuses the password.
             Till.ReadSettings();
+            System.IO.File.Delete(System.IO.Path.Combine(AccessBLL.Default.XmlFolder, "ect06.xml"));
             LoginBLL.ValiDateRec rec = AccessBLL.Default.Login.CheckUserPwd("kupai", "4321", "");
             Assert.False(rec.bIsValidate);
             Assert.Equal(Msg.Default.Login.InvalidLogin, rec.stError);

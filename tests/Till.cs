@@ -22,7 +22,12 @@ namespace Shops.Tests
         /// </summary>
         public static void ReadSettings()
         {
+            // A new start has no connection yet.
+            DataProperty.DataManage.Default.ClearConnections();
             AccessBLL.Default.GetConfigurationParms();
+            // The program keeps its XML folder beside itself: here, beside the tests.
+            AccessBLL.Default.XmlFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlFolder");
+            DataProperty.DataManage.Default.XmlFolder = AccessBLL.Default.XmlFolder;
             Directory.CreateDirectory(AccessBLL.Default.XmlFolder);
         }
 
