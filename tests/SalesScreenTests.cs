@@ -469,5 +469,88 @@ namespace Shops.Tests
             Assert.Equal(iCount + 1, Convert.ToInt32(Query("SELECT COUNT(*) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]));
             Assert.DoesNotContain("<kod_kone>", System.IO.File.ReadAllText(stFile));
         }
+    
+        [Fact]
+        public void WithTheAmountOneByDefaultCtrlAStopsAtTheAmountOnce()
+        {
+            string stFirst = null, stSecond = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Enter(cash.txtProduct, "1001");
+                stFirst = cash.txtSum.Text;
+                Till.Key(cash.txtProduct, Keys.Control | Keys.A);
+                Till.Enter(cash.txtProduct, "1001");
+                Assert.Equal(stFirst, cash.txtSum.Text);
+                Till.Enter(cash.txtKamut, "3");
+                stSecond = cash.txtSum.Text;
+            }, null, () => AccessBLL.Default.AmountIsByDefaultOne = true);
+
+            Assert.Equal("8.50", stFirst);
+            Assert.Equal("34.00", stSecond);
+        }
+
+        [Fact]
+        public void TheBuyerIsChosenInTheComboBox()
+        {
+            int iTeuda = LastTeuda();
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "10");
+                Assert.True(cash.cmbBuyer.Visible);
+                cash.cmbBuyer.SelectedItem = "100";
+                Till.Key(cash.cmbBuyer, Keys.Return);
+                Line(cash, "1001", "1");
+                Till.Key(cash.txtProduct, Keys.F6);
+            }, null, () => AccessBLL.Default.UseComboBox = true);
+
+            Assert.Equal("100", Query("SELECT kod_kone FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
+        }
+
+        [Fact]
+        public void F8PicksTheProductFromAList()
+        {
+            string stProduct = null;
+            Till.OnSalesScreen(cash =>
+            {
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Key(cash.txtProduct, Keys.F8);
+                stProduct = cash.txtProduct.Text;
+            }, f =>
+            {
+                if (f is IturitItem frm)
+                {
+                    foreach (DataGridViewRow r in frm.DgvIturit.Rows)
+                        if (r.Cells[1].Value.ToString().Trim() == "1002")
+                            frm.DgvIturit.CurrentCell = r.Cells[0];
+                    frm.btnOk.PerformClick();
+                }
+            });
+
+            Assert.Equal("1002", stProduct);
+        }
+
+        [Fact]
+        public void CtrlFRefreshesTheListsAndTheTimerRefreshesTheXmlFolder()
+        {
+            bool bTimer = false;
+            string stFile = null;
+            List<string> lst = Till.OnSalesScreen(cash =>
+            {
+                bTimer = cash.timerSynchronize.Enabled;
+                stFile = System.IO.Path.Combine(AccessBLL.Default.XmlFolder, "emt033.xml");
+                System.IO.File.Delete(stFile);
+                Till.Key(cash.txtCustomerToCharge, Keys.Control | Keys.F);
+                for (int i = 0; i < 40 && !System.IO.File.Exists(stFile); i++)
+                {
+                    System.Threading.Thread.Sleep(250);
+                    Application.DoEvents();
+                }
+            }, f => Till.Press(f, "Yes"), () => AccessBLL.Default.Screen.SynchronizeTimerInterVal = 1000);
+
+            Assert.Contains(Msg.Default.Synchronize.ExecuteFastSynchronizeQuestion, lst);
+            Assert.True(bTimer);
+            Assert.True(System.IO.File.Exists(stFile));
+        }
     }
 }

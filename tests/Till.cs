@@ -77,9 +77,11 @@ namespace Shops.Tests
         /// Starts the program as Program.Main does, logs in, and runs the job on the sales screen;
         /// every other form, message boxes too, goes to the answer. The messages shown are kept.
         /// </summary>
-        public static List<string> OnSalesScreen(Action<CashRegister> job, Action<Form> answer = null)
+        public static List<string> OnSalesScreen(Action<CashRegister> job, Action<Form> answer = null, Action settings = null)
         {
             ReadSettings();
+            if (settings != null)
+                settings();
             List<string> lstMessages = new List<string>();
             Exception exJob = null;
             bool bStarted = false;
