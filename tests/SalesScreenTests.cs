@@ -438,6 +438,9 @@ namespace Shops.Tests
         {
             int iCount = Convert.ToInt32(Query("SELECT COUNT(*) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]);
             string stMessage = null, stXml = null, stFile = null;
+            // No sales wait in the XML folder; the start makes its files afresh.
+            foreach (string st in new[] { "ept76", "ept77", "ept761" })
+                System.IO.File.Delete(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XmlFolder", st + ".xml"));
             Till.OnSalesScreen(cash =>
             {
                 stFile = System.IO.Path.Combine(AccessBLL.Default.XmlFolder, "ept76.xml");

@@ -19,7 +19,7 @@ namespace Shops.Tests
             dm.ExecuteSql("DELETE FROM ept76 WHERE conc = 'T1'");
             dm.ExecuteSql("DELETE FROM ept77 WHERE conc = 'T1'");
             dm.ExecuteSql("DELETE FROM ept761 WHERE conc = 'T1'");
-            SynchronizeXml.Default.SetXmlFolder(Db.NewXmlFolder("sync"));
+            SynchronizeXml.Default.SetXmlFolder(Folder = Db.NewXmlFolder("sync"));
             SynchronizeXml.Default.Conc = "T1";
             SynchronizeXml.Default.Hevra = "01";
         }
@@ -55,8 +55,12 @@ namespace Shops.Tests
             Assert.Equal("קופה 7", ds.Tables["data"].Rows[0]["teur"]);
         }
 
+        private static string Folder;
+
         private static void WriteSale(long lTeuda, int iLines)
         {
+            // The program's own synchronizing threads of earlier tests may have moved the folder.
+            SynchronizeXml.Default.SetXmlFolder(Folder);
             DataSet ds76 = DALAccess.Default.Ept76.GetTableSchema(DataManage.DataTypes.DataBase);
             ds76.Tables["data"].Rows.Add(MakeRow(ds76.Tables["data"], lTeuda, 0));
             DataManage.Default.WriteXmlFileWithTruncate(ds76, "ept76");
