@@ -143,10 +143,12 @@ namespace MTS
 
         private static bool NotExpired(string stMMYY)
         {
-            DateTime dt;
-            if (!DateTime.TryParseExact(stMMYY, "MMyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
+            int iMonth, iYear;
+            if (stMMYY.Length != 4 || !int.TryParse(stMMYY.Substring(0, 2), out iMonth) || !int.TryParse(stMMYY.Substring(2, 2), out iYear)
+                || iMonth < 1 || iMonth > 12)
                 return false;
-            return dt.AddMonths(1) > DateTime.Today;
+            // A card's two-digit year is of this century.
+            return new DateTime(2000 + iYear, iMonth, 1).AddMonths(1) > DateTime.Today;
         }
 
         private static char Issuer(string stCard)
