@@ -32,7 +32,7 @@ namespace Shops.Tests
         }
 
         /// <summary>A sale to customer 900 finished with F6, which opens the payment form.</summary>
-        private static List<string> Sale(string stAmount, Action<Form> cashier, Keys key = Keys.F6)
+        private static List<string> Sale(string stAmount, Action<Form> cashier, Keys key = Keys.F6, params Keys[] after)
         {
             return Till.OnSalesScreen(cash =>
             {
@@ -40,6 +40,8 @@ namespace Shops.Tests
                 Till.Enter(cash.txtProduct, "1001");
                 Till.Enter(cash.txtKamut, stAmount);
                 Till.Key(cash.txtProduct, key);
+                foreach (Keys k in after)
+                    Till.Key(cash.txtProduct, k);
             }, cashier);
         }
 
@@ -89,7 +91,7 @@ namespace Shops.Tests
             Assert.Equal("11.50", stOdef);
             Assert.Equal(iTeuda + 1, LastTeuda());
             Assert.Equal(11.5m, Query("SELECT odef FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
-            DataTable dt = Payments(iTeuda + 1);
+            DataTable dt = Payments(LastTeuda());
             Assert.Equal("01", dt.Rows[0]["kod_takbul"]);
             Assert.Equal(8.5m, dt.Rows[0]["schum"]);
             Assert.Equal(dCash + 8.5, Db.Z("Cash"), 2);
@@ -131,13 +133,254 @@ namespace Shops.Tests
             });
 
             Assert.Equal("7", stBalance);
-            DataTable dt = Payments(iTeuda + 1);
+            DataTable dt = Payments(LastTeuda());
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(10m, dt.Rows[0]["schum"]);
             Assert.Equal(7m, dt.Rows[1]["schum"]);
             Assert.Equal("12", dt.Rows[1]["kod_takbul"]);
             Assert.NotEqual("", dt.Rows[1]["mis_ishur"].ToString().Trim());
             Assert.Equal(dVisa + 7, Db.Z("SumVisaCal"), 2);
+        }
+    
+        /// <summary>
+        /// The cashier of the card tests: the card button once, the card, and then the answers.
+        /// </summary>
+        private static Action<Form> ByCard(string stCard, Action<Form> then)
+        {
+            int iStep = 0;
+            return f =>
+            {
+                if (f is Payment p && iStep == 0)
+                {
+                    iStep = 1;
+                    Click(p.btnCredit);
+                }
+                else if (f is CreditPayment cp && iStep == 1)
+                {
+                    iStep = 2;
+                    PayByCard(cp, stCard, null);
+                }
+                else
+                    then(f);
+            };
+        }
+
+        [Fact]
+        public void ADeclinedCardShowsTheServicesMessage()
+        {
+            int iTeuda = LastTeuda();
+            List<string> lst = Sale("1", ByCard("4580000000000001", f =>
+            {
+                if (f is CreditPayment cp && Till.Message(f) == null)
+                    Click(cp.btnCancel);
+                else if (f is Payment p)
+                    Click(p.btnCancel);
+            }));
+
+            Assert.Contains(lst, st => st.StartsWith("033==> "));
+            Assert.Equal(iTeuda, LastTeuda());
+        }
+
+        [Fact]
+        public void TheApprovalCodeIsTypedWhenTheServiceAsksForIt()
+        {
+            int iTeuda = LastTeuda();
+            bool bAsked = false;
+            MTS.CCClass.NextStatus = "003";
+            Sale("1", ByCard(Card, f =>
+            {
+                if (f is CreditManualPayment m)
+                {
+                    bAsked = true;
+                    m.txtApprovalCode.Text = "77777";
+                    m.btnOk.PerformClick();
+                }
+            }));
+
+            Assert.True(bAsked);
+            Assert.Equal("77777", Payments(LastTeuda()).Rows[0]["mis_ishur"].ToString().Trim().TrimStart('0'));
+        }
+
+        [Fact]
+        public void NoAnswerFromTheServiceOpensTheCommunicationError()
+        {
+            int iTeuda = LastTeuda();
+            bool bShown = false;
+            MTS.CCClass.NextStatus = "";
+            Sale("1", ByCard(Card, f =>
+            {
+                if (f is CreditComminactionError err)
+                {
+                    bShown = true;
+                    err.btnCancel.PerformClick();
+                }
+                else if (f is CreditPayment cp)
+                    Click(cp.btnCancel);
+                else if (f is Payment p)
+                    Click(p.btnCancel);
+            }));
+
+            Assert.True(bShown);
+            Assert.Equal(iTeuda, LastTeuda());
+        }
+
+        [Fact]
+        public void AScannedChequeIsSplitAndItsBankChecked()
+        {
+            int iTeuda = LastTeuda();
+            int iStep = 0;
+            List<string> lst = Sale("1", f =>
+            {
+                if (f is Payment p && iStep == 0)
+                {
+                    iStep = 1;
+                    Click(p.btnCheque);
+                }
+                else if (f is ChequePayment cp && iStep == 1)
+                {
+                    iStep = 2;
+                    cp.BeginInvoke(new Action(() =>
+                    {
+                        cp.txtPayment.Text = "200";
+                        cp.txtChequeNum.Text = "123456/12/345/678901";
+                        Till.Key(cp.txtChequeNum, Keys.Return);
+                        cp.txtPayment.Text = "8.50";
+                        cp.txtChequeNum.Text = "123456/99/345/678901";
+                        Till.Key(cp.txtChequeNum, Keys.Return);
+                        cp.txtChequeNum.Text = "123456/12/345/678901";
+                        Till.Key(cp.txtChequeNum, Keys.Return);
+                    }));
+                }
+            });
+
+            Assert.Contains(Msg.Default.Sales.IlegalSchumForCheque, lst);
+            Assert.Contains(Msg.Default.Sales.InvalidBank, lst);
+            DataTable dt = Payments(LastTeuda());
+            Assert.Equal("02", dt.Rows[0]["kod_takbul"]);
+            Assert.Equal("12", dt.Rows[0]["bank"]);
+            Assert.Equal("123456", dt.Rows[0]["mis_check"]);
+        }
+
+        [Fact]
+        public void AVoucherPaysTheSale()
+        {
+            int iTeuda = LastTeuda();
+            double dVoucher = Db.Z("Voucher");
+            bool bPaid = false;
+            Sale("1", f =>
+            {
+                if (f is Payment p && !bPaid)
+                {
+                    bPaid = true;
+                    Click(p.btnVoucher);
+                }
+                else if (f is VoucherPayment vp)
+                {
+                    vp.txtPayment.Text = "8.50";
+                    vp.txtVocherNumber.Text = "V100";
+                    vp.btnOkCheck.PerformClick();
+                }
+            });
+
+            Assert.Equal("03", Payments(LastTeuda()).Rows[0]["kod_takbul"]);
+            Assert.Equal(dVoucher + 8.5, Db.Z("Voucher"), 2);
+        }
+
+        [Fact]
+        public void AReturnGetsACreditVoucherPrinted()
+        {
+            int iTeuda = LastTeuda();
+            bool bPaid = false;
+            string stPdf = ReportingTests.PrintedPdf(() => Sale("-1", f =>
+            {
+                if (f is Payment p && !bPaid)
+                {
+                    bPaid = true;
+                    Click(p.btnVoucher);
+                }
+            }));
+
+            Assert.Equal("04", Payments(LastTeuda()).Rows[0]["kod_takbul"]);
+            Assert.Equal(-8.5m, Payments(LastTeuda()).Rows[0]["schum"]);
+            Assert.NotNull(stPdf);
+        }
+
+        [Fact]
+        public void F7AfterACardRefundsItAndSavesTheCancellingDocument()
+        {
+            int iTeuda = LastTeuda();
+            int iStep = 0;
+            List<string> lst = Sale("2", f =>
+            {
+                if (f is Payment p && iStep == 0)
+                {
+                    iStep = 1;
+                    Click(p.btnCredit);
+                }
+                else if (f is CreditPayment cp && iStep == 1)
+                {
+                    iStep = 2;
+                    PayByCard(cp, Card, "7");
+                }
+                else if (f is Payment p2 && iStep == 2 && p2.txtAccountancy.Text == "10")
+                {
+                    iStep = 3;
+                    Click(p2.btnCancel);
+                }
+                else
+                    Till.Press(f, "Yes");
+            }, Keys.F6, Keys.F7);
+
+            Assert.Contains(Msg.Default.Sales.CancelSaleQuestion, lst);
+            DataTable dt = Query("SELECT teuda, schum_knia FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda > " + iTeuda + " ORDER BY teuda");
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(17m, dt.Rows[0]["schum_knia"]);
+            Assert.Equal(-17m, dt.Rows[1]["schum_knia"]);
+            DataTable dtPay = Payments(iTeuda + 2);
+            Assert.Equal(-7m, dtPay.Rows[0]["schum"]);
+        }
+
+        [Fact]
+        public void CtrlBCancelsTheLastSaleAndRefundsItsCard()
+        {
+            int iStep = 0;
+            Sale("1", ByCard(Card, f => { }));
+            int iTeuda = LastTeuda();
+
+            List<string> lst = Till.OnSalesScreen(cash => Till.Key(cash.txtCustomerToCharge, Keys.Control | Keys.B), f =>
+            {
+                if (f is BitulCredit b && iStep == 0)
+                {
+                    iStep = 1;
+                    b.txtCreditCard.Text = Card;
+                    b.btnOk.PerformClick();
+                }
+            });
+
+            Assert.Contains("עסקה בוטלה בהצלחה", lst);
+            Assert.Equal(iTeuda + 1, LastTeuda());
+            Assert.Equal(-8.5m, Payments(LastTeuda()).Rows[0]["schum"]);
+        }
+
+        [Fact]
+        public void ThePaymentWaysRegistrationStaysBehindItsPassword()
+        {
+            List<string> lst = Till.OnSalesScreen(cash => Till.Key(cash.txtCustomerToCharge, Keys.Control | Keys.P), f =>
+            {
+                if (f is PaymentPwd pwd)
+                {
+                    if (pwd.txtUserName.Text == "")
+                    {
+                        pwd.txtUserName.Text = "manager";
+                        pwd.txtPassword.Text = "1234";
+                        pwd.btnOk.PerformClick();
+                    }
+                    else
+                        pwd.btnCancel.PerformClick();
+                }
+            });
+
+            Assert.Contains(Msg.Default.Login.InvalidLogin, lst);
         }
     }
 }

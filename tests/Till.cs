@@ -51,7 +51,7 @@ namespace Shops.Tests
                 timer.Interval = 200;
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    foreach (Form f in Forms())
                         if (f.Visible)
                             answer(f);
                 };
@@ -64,7 +64,7 @@ namespace Shops.Tests
             th.Start();
             if (!th.Join(iSeconds * 1000))
             {
-                string stForms = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + Message(f)));
+                string stForms = string.Join(", ", Forms().Select(f => f.GetType().Name + " " + Message(f)));
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                     f.BeginInvoke(new Action(() => Application.ExitThread()));
                 throw new TimeoutException("the job did not end: " + stForms);
@@ -73,6 +73,27 @@ namespace Shops.Tests
                 throw exJob;
         }
     
+        /// <summary>
+        /// The forms on the screen. Mono leaves a message box whose owner has just closed out of
+        /// OpenForms, so its windows are looked through as well.
+        /// </summary>
+        public static List<Form> Forms()
+        {
+            List<Form> lstForms = Application.OpenForms.Cast<Form>().ToList();
+            Type tHwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+            System.Collections.Hashtable ht = (System.Collections.Hashtable)tHwnd.GetField("windows", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            object[] hwnds;
+            lock (ht.SyncRoot)
+                hwnds = ht.Values.Cast<object>().ToArray();
+            foreach (object hwnd in hwnds)
+            {
+                Form f = Control.FromHandle((IntPtr)tHwnd.GetProperty("Handle").GetValue(hwnd, null)) as Form;
+                if (f != null && !lstForms.Contains(f))
+                    lstForms.Add(f);
+            }
+            return lstForms;
+        }
+
         /// <summary>
         /// Starts the program as Program.Main does, logs in, and runs the job on the sales screen;
         /// every other form, message boxes too, goes to the answer. The messages shown are kept.

@@ -69,6 +69,10 @@ namespace Shops.DAL
         /// <returns>true if ok.</returns>
         public bool StartTransaction()
         {
+            // A transaction still open goes on: a sale and its cancelling document are committed
+            // together, and a second transaction would wait for the first one's lock on Ztbl.
+            if (m_TranIdx != -1)
+                return true;
             m_TranIdx = dm.StartTransaction();
             if (m_TranIdx != -1)
                 return true;
