@@ -382,5 +382,46 @@ namespace Shops.Tests
 
             Assert.Contains(Msg.Default.Login.InvalidLogin, lst);
         }
+    
+        [Fact]
+        public void SplitPurchaseAndDiscountsStayBehindTheirPasswordAndACancelTurnsThemOff()
+        {
+            List<string> lstCaptions = new List<string>();
+            try
+            {
+                List<string> lst = Till.OnSalesScreen(cash => { }, f =>
+                {
+                    if (f is PaymentPwd pwd)
+                    {
+                        if (!lstCaptions.Contains(pwd.Text))
+                        {
+                            lstCaptions.Add(pwd.Text);
+                            pwd.txtUserName.Text = "manager";
+                            pwd.txtPassword.Text = "1234";
+                            pwd.btnOk.PerformClick();
+                        }
+                        else
+                            pwd.btnCancel.PerformClick();
+                    }
+                }, () =>
+                {
+                    Shops.BLL.AccessBLL.Default.CanSplitPurchase = true;
+                    Shops.BLL.AccessBLL.Default.DiscountEnable = true;
+                });
+
+                Assert.Contains(Msg.Default.Login.InvalidLogin, lst);
+                Assert.Equal(new[] { "סיסמת גישה לרישום פיצול קניה", "סיסמת גישה למבצעים" }, lstCaptions.ToArray());
+                System.Configuration.KeyValueConfigurationCollection settings = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings;
+                Assert.Equal("false", settings["CanSplitPurchase"].Value);
+                Assert.Equal("false", settings["DiscountEnable"].Value);
+                Assert.False(Shops.BLL.AccessBLL.Default.CanSplitPurchase);
+                Assert.False(Shops.BLL.AccessBLL.Default.DiscountEnable);
+            }
+            finally
+            {
+                Shops.DAL.AccessDAL.Default.Screen.UpdateConfigFile("CanSplitPurchase", "false");
+                Shops.DAL.AccessDAL.Default.Screen.UpdateConfigFile("DiscountEnable", "false");
+            }
+        }
     }
 }
