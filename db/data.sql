@@ -93,3 +93,6 @@ REPLACE INTO emt035 (conc, hevra, machsan, kod_taktziv, schum) VALUES ('1', '01'
 REPLACE INTO emt033 (conc, hevra, machsan, kod_set, teur) VALUES ('1', '01', '100', '1', 'מאפייה');
 REPLACE INTO emt034 (conc, hevra, machsan, kod_set, short_kod, parit) VALUES
   ('1', '01', '100', '1', '1', '1001'), ('1', '01', '100', '1', '2', '1002');
+
+-- The Z reports of this year are numbered from 1.
+INSERT IGNORE INTO shopsz.DocZSerialTbl (Shana, DocZnumber) VALUES (YEAR(CURDATE()), 0);

@@ -154,3 +154,8 @@ CREATE TABLE IF NOT EXISTS Ztbl (Cash DOUBLE DEFAULT 0, Credit DOUBLE DEFAULT 0,
   NumAmericanExpress INT DEFAULT 0, NumJCB INT DEFAULT 0, NumLeumiCard INT DEFAULT 0);
 INSERT INTO Ztbl (Cash) SELECT 0 FROM dual WHERE NOT EXISTS (SELECT 1 FROM Ztbl);
 CREATE TABLE IF NOT EXISTS DocZSerialTbl (Shana VARCHAR(4) PRIMARY KEY, DocZnumber INT, LastDate DATETIME);
+-- Access's cvdate, which the Z report's numbering SQL calls: the text of DateTime.ToString() as
+-- Mono writes it (month/day/year hours:minutes:seconds).
+DELIMITER //
+CREATE OR REPLACE FUNCTION cvdate(st VARCHAR(40)) RETURNS DATETIME DETERMINISTIC RETURN STR_TO_DATE(st, '%m/%d/%Y %H:%i:%s') //
+DELIMITER ;

@@ -94,10 +94,9 @@ namespace Shops.PL
         }
         private void btnShow_Click(object sender, EventArgs e)
         {
-            // The date is passed as the picker's text, so the search receives it in dd/MM/yyyy
-            // form.
+            // The date is passed in the database's date format (the DateFormat setting).
             if (AccessBLL.Default.Sales.GetSearchCopyInvoiceDs(txtDesc.Text.ToString(),
-                dtpDate.Text.ToString(), "", ""))
+                dtpDate.Value.ToString(AccessBLL.Default.DbDateFormat), "", ""))
             {
                 DataSet dsData = AccessBLL.Default.Sales.GetSearchCopyInvoiceDataSet();
                 DataTable dtSource = dsData.Tables["data"];
