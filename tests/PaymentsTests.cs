@@ -423,5 +423,44 @@ namespace Shops.Tests
                 Shops.DAL.AccessDAL.Default.Screen.UpdateConfigFile("DiscountEnable", "false");
             }
         }
+    
+        [Fact]
+        public void BehindItsGateASplitPurchaseIsChargedToTheCustomersItIsSplitBetween()
+        {
+            int iTeuda = LastTeuda();
+            bool bSplit = false;
+            Till.OnSalesScreen(cash =>
+            {
+                // Past the gate, as a station registered for split purchases would be.
+                Shops.BLL.AccessBLL.Default.CanSplitPurchase = true;
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                cash.chkBoxPitzulKnia.Checked = true;
+                Till.Enter(cash.txtProduct, "1001");
+                Till.Enter(cash.txtKamut, "2");
+                Till.Key(cash.txtProduct, Keys.F6);
+            }, f =>
+            {
+                if (f is PitzulKnia pk && !bSplit)
+                {
+                    bSplit = true;
+                    pk.BeginInvoke(new Action(() =>
+                    {
+                        pk.txtCustomerToCharge.Text = "10";
+                        pk.txtKamut.Text = "10";
+                        Till.Key(pk.txtKamut, Keys.Return);
+                        pk.txtCustomerToCharge.Text = "100";
+                        pk.txtKamut.Text = "7";
+                        Till.Key(pk.txtKamut, Keys.Return);
+                        pk.btnCheck.PerformClick();
+                    }));
+                }
+            });
+
+            Assert.True(bSplit);
+            DataTable dt = Query("SELECT heshbon, schum_knia FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda > " + iTeuda + " ORDER BY teuda");
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(10m, dt.Rows[0]["schum_knia"]);
+            Assert.Equal(7m, dt.Rows[1]["schum_knia"]);
+        }
     }
 }
