@@ -96,3 +96,16 @@ REPLACE INTO emt034 (conc, hevra, machsan, kod_set, short_kod, parit) VALUES
 
 -- The Z reports of this year are numbered from 1.
 INSERT IGNORE INTO shopsz.DocZSerialTbl (Shana, DocZnumber) VALUES (YEAR(CURDATE()), 0);
+
+-- An offer (used once discounts are registered on the station): 10% off bread for group A, given
+-- as a line of the discount item 9001.
+REPLACE INTO ect02 (conc, hevra, shana, kod_parm, from_val, to_val, user_name) VALUES
+  ('0', '0', '0', 'פריט-עבור-מבצע-הנחה', '9001', NULL, ' ');
+REPLACE INTO emv012 (conc, hevra, parit, teur, teur_parit_win, kod_kamut, teur_kod_kamut, shem_katzar, matzav, parit_mchiron, parit_mivtza) VALUES
+  ('1', '01', '9001', 'הנחה', 'הנחה', 'יח', 'יחידה', '9001', 'פעיל', '9001', NULL);
+REPLACE INTO emt01 (conc, hevra, parit, shem_katzar, kod_kamut, teur) VALUES ('1', '01', '9001', '9001', 'יח', 'הנחה');
+REPLACE INTO est731 (conc, hevra, sug_mivtza, teur) VALUES ('1', '01', '1', 'הנחה');
+REPLACE INTO est732 (conc, hevra, sug_mivtza, kod_mivtza, teur, machsan, me_date, ad_date, schum_lezikuy, kod_kvutza, achuz_hanacha_glob, mchir_kavua, sw_betokef)
+  VALUES ('1', '01', '1', '1', '10% על לחם', '100', '2020-01-01', '2099-12-31', NULL, 'A', 10, NULL, 'כ');
+REPLACE INTO est733 (conc, hevra, sug_mivtza, kod_mivtza, parit, kamut, parit_bonus, kamut_bonus, mchir_kavua, achuz_hanacha)
+  VALUES ('1', '01', '1', '1', '1001', 1, NULL, NULL, NULL, NULL);

@@ -462,5 +462,28 @@ namespace Shops.Tests
             Assert.Equal(10m, dt.Rows[0]["schum_knia"]);
             Assert.Equal(7m, dt.Rows[1]["schum_knia"]);
         }
+    
+        [Fact]
+        public void BehindItsGateAnOfferAddsItsDiscountLine()
+        {
+            string stSum = null;
+            int iRows = 0;
+            Till.OnSalesScreen(cash =>
+            {
+                // Past the gate, as a station registered for offers would be.
+                Shops.BLL.AccessBLL.Default.DiscountEnable = true;
+                Shops.BLL.AccessBLL.Default.ItemSpecialDiscount = Shops.DAL.AccessDAL.GetParameter("פריט-עבור-מבצע-הנחה");
+                Till.Enter(cash.txtCustomerToCharge, "100");
+                Till.Enter(cash.txtProduct, "1001");
+                Till.Enter(cash.txtKamut, "2");
+                stSum = cash.txtSum.Text;
+                iRows = cash.dGVRows.RowCount;
+                Shops.BLL.AccessBLL.Default.DiscountEnable = false;
+                Till.Key(cash.txtProduct, Keys.F7);
+            }, f => Till.Press(f, "Yes", "OK"));
+
+            Assert.Equal(2, iRows);
+            Assert.Equal("15.30", stSum);
+        }
     }
 }
