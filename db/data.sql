@@ -84,7 +84,7 @@ REPLACE INTO est04 (conc, hevra, mchiron, d_tokef, parit, mchir, achuz_hanacha, 
 -- Budgets: the yearly budget of the parent, the store room's rule and monthly budget.
 DELETE FROM ept07 WHERE conc = '1' AND hevra = '01';
 INSERT INTO ept07 (conc, hevra, shana, kod_taktziv, heshbon_taktziv, kod_tnua, sug_tnua, schum_mdr, stat) VALUES
-  ('1', '01', YEAR(CURDATE()), '10', '7000', '761', 'פז', 2000, '15'),
+  ('1', '01', YEAR(CURDATE()), '10', '7000', '761', 'פז', 20000, '15'),
   ('1', '01', YEAR(CURDATE()), '100', '7000', '761', 'פז', 1000, '15');
 REPLACE INTO ept14 (conc, hevra, machsan, kod_taktziv, tikrat_ashray, shitat_hyuv) VALUES ('1', '01', '100', '100', 1000, 'אב');
 REPLACE INTO emt035 (conc, hevra, machsan, kod_taktziv, schum) VALUES ('1', '01', '100', '100', 500);

@@ -139,7 +139,7 @@ namespace Shops.Tests
             List<string> lst = Till.OnSalesScreen(cash =>
             {
                 Till.Enter(cash.txtCustomerToCharge, "100");
-                Line(cash, "1001", "300");
+                Line(cash, "1001", "3000");
                 stSum = cash.txtSum.Text;
             }, f => Till.Press(f, "Yes"));
 
