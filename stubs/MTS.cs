@@ -4,7 +4,6 @@
 // approved ("000"), anything else is declined. A check-only request (J 2) gets the same verdict with
 // no charge. Only the members that the code calls are here.
 using System;
-using System.Globalization;
 using System.Text;
 
 namespace MTS
