@@ -26,15 +26,39 @@ namespace Shops.Tests
         }
 
         /// <summary>
-        /// A total of the Z-report database (Ztbl).
+        /// The rows of a query on the main database.
         /// </summary>
-        public static double Z(string stColumn)
+        public static System.Data.DataTable Query(string stSql)
+        {
+            return Connect().GetDataSet(0, stSql, "data").Tables[0];
+        }
+
+        /// <summary>
+        /// The number of the last document of the sample station.
+        /// </summary>
+        public static int LastTeuda()
+        {
+            return System.Convert.ToInt32(Query("SELECT COALESCE(MAX(teuda), 0) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]);
+        }
+
+        /// <summary>
+        /// The one value a query on the Z-report database gives.
+        /// </summary>
+        public static double ZValue(string stSql)
         {
             using (System.Data.Odbc.OdbcConnection cn = new System.Data.Odbc.OdbcConnection(ConfigurationManager.AppSettings["SalesConnectionString"]))
             {
                 cn.Open();
-                return System.Convert.ToDouble(new System.Data.Odbc.OdbcCommand("SELECT " + stColumn + " FROM Ztbl", cn).ExecuteScalar());
+                return System.Convert.ToDouble(new System.Data.Odbc.OdbcCommand(stSql, cn).ExecuteScalar());
             }
+        }
+
+        /// <summary>
+        /// A total of the Z-report database (Ztbl).
+        /// </summary>
+        public static double Z(string stColumn)
+        {
+            return ZValue("SELECT " + stColumn + " FROM Ztbl");
         }
 
         /// <summary>

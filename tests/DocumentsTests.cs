@@ -15,16 +15,6 @@ namespace Shops.Tests
     [Collection("db")]
     public class DocumentsTests
     {
-        private static DataTable Query(string stSql)
-        {
-            return Db.Connect().GetDataSet(0, stSql, "data").Tables[0];
-        }
-
-        private static int LastTeuda()
-        {
-            return Convert.ToInt32(Query("SELECT COALESCE(MAX(teuda), 0) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]);
-        }
-
         /// <summary>A sale on account to customer 100 (charged to 10): two of product 1001.</summary>
         private static int SaleOnAccount()
         {
@@ -35,7 +25,7 @@ namespace Shops.Tests
                 Till.Enter(cash.txtKamut, "2");
                 Till.Key(cash.txtProduct, Keys.F6);
             });
-            return LastTeuda();
+            return Db.LastTeuda();
         }
 
         /// <summary>Picks the document in a search form's grid.</summary>
@@ -68,7 +58,7 @@ namespace Shops.Tests
             });
 
             Assert.Equal("-17.00", stSum);
-            DataTable dt = Query("SELECT schum_knia, moked_makor, teuda_makor FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + LastTeuda());
+            DataTable dt = Db.Query("SELECT schum_knia, moked_makor, teuda_makor FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + Db.LastTeuda());
             Assert.Equal(-17m, dt.Rows[0]["schum_knia"]);
             Assert.Equal("000001", dt.Rows[0]["moked_makor"]);
             Assert.Equal((decimal)iSource, dt.Rows[0]["teuda_makor"]);
@@ -136,14 +126,8 @@ namespace Shops.Tests
         {
             SaleOnAccount();
             double dHakafa = Db.Z("Hakafa");
-            int iZ = Convert.ToInt32(new Func<object>(() =>
-            {
-                using (System.Data.Odbc.OdbcConnection cn = new System.Data.Odbc.OdbcConnection(System.Configuration.ConfigurationManager.AppSettings["SalesConnectionString"]))
-                {
-                    cn.Open();
-                    return new System.Data.Odbc.OdbcCommand("SELECT DocZnumber FROM DocZSerialTbl WHERE Shana = '" + DateTime.Today.Year + "'", cn).ExecuteScalar();
-                }
-            })());
+            string stZNumber = "SELECT DocZnumber FROM DocZSerialTbl WHERE Shana = '" + DateTime.Today.Year + "'";
+            double dZ = Db.ZValue(stZNumber);
             string stButton = "X";
 
             string stX = ReportingTests.PrintedPdf(() => Till.OnSalesScreen(cash => Till.Key(cash.txtCustomerToCharge, Keys.Control | Keys.R), f =>
@@ -176,11 +160,7 @@ namespace Shops.Tests
             Assert.NotNull(stZ);
             Assert.Contains("האם להדפיס דוח Z?", lst);
             Assert.Equal(0, Db.Z("Hakafa"));
-            using (System.Data.Odbc.OdbcConnection cn = new System.Data.Odbc.OdbcConnection(System.Configuration.ConfigurationManager.AppSettings["SalesConnectionString"]))
-            {
-                cn.Open();
-                Assert.Equal(iZ + 1, Convert.ToInt32(new System.Data.Odbc.OdbcCommand("SELECT DocZnumber FROM DocZSerialTbl WHERE Shana = '" + DateTime.Today.Year + "'", cn).ExecuteScalar()));
-            }
+            Assert.Equal(dZ + 1, Db.ZValue(stZNumber));
         }
     }
 }

@@ -16,19 +16,9 @@ namespace Shops.Tests
     {
         private const string Card = "4580000000000000";
 
-        private static DataTable Query(string stSql)
-        {
-            return Db.Connect().GetDataSet(0, stSql, "data").Tables[0];
-        }
-
-        private static int LastTeuda()
-        {
-            return Convert.ToInt32(Query("SELECT COALESCE(MAX(teuda), 0) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]);
-        }
-
         private static DataTable Payments(int iTeuda)
         {
-            return Query("SELECT kod_takbul, schum, mis_ishur, mis_card, bank, mis_check FROM ept761 WHERE conc = '1' AND moked = '000001' AND teuda = " + iTeuda + " ORDER BY shura");
+            return Db.Query("SELECT kod_takbul, schum, mis_ishur, mis_card, bank, mis_check FROM ept761 WHERE conc = '1' AND moked = '000001' AND teuda = " + iTeuda + " ORDER BY shura");
         }
 
         /// <summary>A sale to customer 900 finished with F6, which opens the payment form.</summary>
@@ -65,7 +55,7 @@ namespace Shops.Tests
         [Fact]
         public void CashIsPaidAndTheChangeIsShown()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             double dCash = Db.Z("Cash");
             string stOdef = null;
             bool bPaid = false;
@@ -89,9 +79,9 @@ namespace Shops.Tests
             }, Keys.F5));
 
             Assert.Equal("11.50", stOdef);
-            Assert.Equal(iTeuda + 1, LastTeuda());
-            Assert.Equal(11.5m, Query("SELECT odef FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
-            DataTable dt = Payments(LastTeuda());
+            Assert.Equal(iTeuda + 1, Db.LastTeuda());
+            Assert.Equal(11.5m, Db.Query("SELECT odef FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
+            DataTable dt = Payments(Db.LastTeuda());
             Assert.Equal("01", dt.Rows[0]["kod_takbul"]);
             Assert.Equal(8.5m, dt.Rows[0]["schum"]);
             Assert.Equal(dCash + 8.5, Db.Z("Cash"), 2);
@@ -101,7 +91,7 @@ namespace Shops.Tests
         [Fact]
         public void ACardIsApprovedAndSeveralPaymentsKeepTheBalance()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             double dVisa = Db.Z("SumVisaCal");
             string stBalance = null;
             int iPayment = 0;
@@ -133,7 +123,7 @@ namespace Shops.Tests
             });
 
             Assert.Equal("7", stBalance);
-            DataTable dt = Payments(LastTeuda());
+            DataTable dt = Payments(Db.LastTeuda());
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(10m, dt.Rows[0]["schum"]);
             Assert.Equal(7m, dt.Rows[1]["schum"]);
@@ -168,7 +158,7 @@ namespace Shops.Tests
         [Fact]
         public void ADeclinedCardShowsTheServicesMessage()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             List<string> lst = Sale("1", ByCard("4580000000000001", f =>
             {
                 if (f is CreditPayment cp && Till.Message(f) == null)
@@ -178,13 +168,13 @@ namespace Shops.Tests
             }));
 
             Assert.Contains(lst, st => st.StartsWith("033==> "));
-            Assert.Equal(iTeuda, LastTeuda());
+            Assert.Equal(iTeuda, Db.LastTeuda());
         }
 
         [Fact]
         public void TheApprovalCodeIsTypedWhenTheServiceAsksForIt()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             bool bAsked = false;
             MTS.CCClass.NextStatus = "003";
             Sale("1", ByCard(Card, f =>
@@ -198,13 +188,13 @@ namespace Shops.Tests
             }));
 
             Assert.True(bAsked);
-            Assert.Equal("77777", Payments(LastTeuda()).Rows[0]["mis_ishur"].ToString().Trim().TrimStart('0'));
+            Assert.Equal("77777", Payments(Db.LastTeuda()).Rows[0]["mis_ishur"].ToString().Trim().TrimStart('0'));
         }
 
         [Fact]
         public void NoAnswerFromTheServiceOpensTheCommunicationError()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             bool bShown = false;
             MTS.CCClass.NextStatus = "";
             Sale("1", ByCard(Card, f =>
@@ -221,13 +211,13 @@ namespace Shops.Tests
             }));
 
             Assert.True(bShown);
-            Assert.Equal(iTeuda, LastTeuda());
+            Assert.Equal(iTeuda, Db.LastTeuda());
         }
 
         [Fact]
         public void AScannedChequeIsSplitAndItsBankChecked()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             int iStep = 0;
             List<string> lst = Sale("1", f =>
             {
@@ -255,7 +245,7 @@ namespace Shops.Tests
 
             Assert.Contains(Msg.Default.Sales.IlegalSchumForCheque, lst);
             Assert.Contains(Msg.Default.Sales.InvalidBank, lst);
-            DataTable dt = Payments(LastTeuda());
+            DataTable dt = Payments(Db.LastTeuda());
             Assert.Equal("02", dt.Rows[0]["kod_takbul"]);
             Assert.Equal("12", dt.Rows[0]["bank"]);
             Assert.Equal("123456", dt.Rows[0]["mis_check"]);
@@ -264,7 +254,7 @@ namespace Shops.Tests
         [Fact]
         public void AVoucherPaysTheSale()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             double dVoucher = Db.Z("Voucher");
             bool bPaid = false;
             Sale("1", f =>
@@ -282,14 +272,14 @@ namespace Shops.Tests
                 }
             });
 
-            Assert.Equal("03", Payments(LastTeuda()).Rows[0]["kod_takbul"]);
+            Assert.Equal("03", Payments(Db.LastTeuda()).Rows[0]["kod_takbul"]);
             Assert.Equal(dVoucher + 8.5, Db.Z("Voucher"), 2);
         }
 
         [Fact]
         public void AReturnGetsACreditVoucherPrinted()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             bool bPaid = false;
             string stPdf = ReportingTests.PrintedPdf(() => Sale("-1", f =>
             {
@@ -300,15 +290,15 @@ namespace Shops.Tests
                 }
             }));
 
-            Assert.Equal("04", Payments(LastTeuda()).Rows[0]["kod_takbul"]);
-            Assert.Equal(-8.5m, Payments(LastTeuda()).Rows[0]["schum"]);
+            Assert.Equal("04", Payments(Db.LastTeuda()).Rows[0]["kod_takbul"]);
+            Assert.Equal(-8.5m, Payments(Db.LastTeuda()).Rows[0]["schum"]);
             Assert.NotNull(stPdf);
         }
 
         [Fact]
         public void F7AfterACardRefundsItAndSavesTheCancellingDocument()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             int iStep = 0;
             List<string> lst = Sale("2", f =>
             {
@@ -332,7 +322,7 @@ namespace Shops.Tests
             }, Keys.F6, Keys.F7);
 
             Assert.Contains(Msg.Default.Sales.CancelSaleQuestion, lst);
-            DataTable dt = Query("SELECT teuda, schum_knia FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda > " + iTeuda + " ORDER BY teuda");
+            DataTable dt = Db.Query("SELECT teuda, schum_knia FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda > " + iTeuda + " ORDER BY teuda");
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(17m, dt.Rows[0]["schum_knia"]);
             Assert.Equal(-17m, dt.Rows[1]["schum_knia"]);
@@ -345,7 +335,7 @@ namespace Shops.Tests
         {
             int iStep = 0;
             Sale("1", ByCard(Card, f => { }));
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
 
             List<string> lst = Till.OnSalesScreen(cash => Till.Key(cash.txtCustomerToCharge, Keys.Control | Keys.B), f =>
             {
@@ -358,8 +348,8 @@ namespace Shops.Tests
             });
 
             Assert.Contains("עסקה בוטלה בהצלחה", lst);
-            Assert.Equal(iTeuda + 1, LastTeuda());
-            Assert.Equal(-8.5m, Payments(LastTeuda()).Rows[0]["schum"]);
+            Assert.Equal(iTeuda + 1, Db.LastTeuda());
+            Assert.Equal(-8.5m, Payments(Db.LastTeuda()).Rows[0]["schum"]);
         }
 
         [Fact]
@@ -427,7 +417,7 @@ namespace Shops.Tests
         [Fact]
         public void BehindItsGateASplitPurchaseIsChargedToTheCustomersItIsSplitBetween()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             bool bSplit = false;
             Till.OnSalesScreen(cash =>
             {
@@ -457,7 +447,7 @@ namespace Shops.Tests
             });
 
             Assert.True(bSplit);
-            DataTable dt = Query("SELECT heshbon, schum_knia FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda > " + iTeuda + " ORDER BY teuda");
+            DataTable dt = Db.Query("SELECT heshbon, schum_knia FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda > " + iTeuda + " ORDER BY teuda");
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(10m, dt.Rows[0]["schum_knia"]);
             Assert.Equal(7m, dt.Rows[1]["schum_knia"]);

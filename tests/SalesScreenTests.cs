@@ -16,22 +16,6 @@ namespace Shops.Tests
     [Collection("db")]
     public class SalesScreenTests
     {
-        private static DataTable Query(string stSql)
-        {
-            return Db.Connect().GetDataSet(0, stSql, "data").Tables[0];
-        }
-
-        private static int LastTeuda()
-        {
-            DataTable dt = Query("SELECT COALESCE(MAX(teuda), 0) FROM ept76 WHERE conc = '1' AND moked = '000001'");
-            return Convert.ToInt32(dt.Rows[0][0]);
-        }
-
-        private static double Hakafa()
-        {
-            return Db.Z("Hakafa");
-        }
-
         /// <summary>Customer, product and amount as the cashier types them.</summary>
         private static void Line(CashRegister cash, string stProduct, string stAmount)
         {
@@ -42,8 +26,8 @@ namespace Shops.Tests
         [Fact]
         public void ASaleOnAccountIsFinishedWithF6()
         {
-            int iTeuda = LastTeuda();
-            double dHakafa = Hakafa();
+            int iTeuda = Db.LastTeuda();
+            double dHakafa = Db.Z("Hakafa");
             string stCustomer = null, stBuyer = null, stSum = null;
 
             Till.OnSalesScreen(cash =>
@@ -59,13 +43,13 @@ namespace Shops.Tests
             Assert.Equal("10", stCustomer);
             Assert.Equal("100", stBuyer);
             Assert.Equal("17.00", stSum);
-            Assert.Equal(iTeuda + 1, LastTeuda());
-            DataTable dt = Query("SELECT ept76.heshbon, ept76.kod_kone, ept76.schum_knia, ept77.parit, ept77.kamut, ept77.mchir FROM ept76 JOIN ept77 USING (conc, hevra, shana, moked, teuda) WHERE ept76.conc = '1' AND ept76.moked = '000001' AND ept76.teuda = " + (iTeuda + 1));
+            Assert.Equal(iTeuda + 1, Db.LastTeuda());
+            DataTable dt = Db.Query("SELECT ept76.heshbon, ept76.kod_kone, ept76.schum_knia, ept77.parit, ept77.kamut, ept77.mchir FROM ept76 JOIN ept77 USING (conc, hevra, shana, moked, teuda) WHERE ept76.conc = '1' AND ept76.moked = '000001' AND ept76.teuda = " + (iTeuda + 1));
             Assert.Equal("10", dt.Rows[0]["heshbon"]);
             Assert.Equal("100", dt.Rows[0]["kod_kone"]);
             Assert.Equal(17m, dt.Rows[0]["schum_knia"]);
             Assert.Equal("1001", dt.Rows[0]["parit"]);
-            Assert.Equal(dHakafa + 17, Hakafa(), 2);
+            Assert.Equal(dHakafa + 17, Db.Z("Hakafa"), 2);
         }
     
         [Fact]
@@ -265,7 +249,7 @@ namespace Shops.Tests
         [Fact]
         public void F7CancelsTheSale()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             string stSum = null, stCustomer = null;
             List<string> lst = Till.OnSalesScreen(cash =>
             {
@@ -279,13 +263,13 @@ namespace Shops.Tests
             Assert.Contains(Msg.Default.Sales.CancelSaleQuestion, lst);
             Assert.Equal("", stSum);
             Assert.Equal("", stCustomer);
-            Assert.Equal(iTeuda, LastTeuda());
+            Assert.Equal(iTeuda, Db.LastTeuda());
         }
     
         [Fact]
         public void F5FinishesTheSaleAndPrintsTheReceipt()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             string stPdf = ReportingTests.PrintedPdf(() => Till.OnSalesScreen(cash =>
             {
                 Till.Enter(cash.txtCustomerToCharge, "100");
@@ -293,14 +277,14 @@ namespace Shops.Tests
                 Till.Key(cash.txtProduct, Keys.F5);
             }));
 
-            Assert.Equal(iTeuda + 1, LastTeuda());
+            Assert.Equal(iTeuda + 1, Db.LastTeuda());
             Assert.NotNull(stPdf);
         }
 
         [Fact]
         public void ReturnOnAnEmptyProductLineFinishesTheSaleWithItsComment()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             Till.OnSalesScreen(cash =>
             {
                 Till.Enter(cash.txtCustomerToCharge, "100");
@@ -312,8 +296,8 @@ namespace Shops.Tests
                 Till.Key(cash.txtKamut, Keys.Return);
             });
 
-            Assert.Equal(iTeuda + 1, LastTeuda());
-            Assert.Equal("לגן", Query("SELECT comment_1 FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
+            Assert.Equal(iTeuda + 1, Db.LastTeuda());
+            Assert.Equal("לגן", Db.Query("SELECT comment_1 FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
         }
 
         [Fact]
@@ -436,7 +420,7 @@ namespace Shops.Tests
         [Fact]
         public void OfflineASaleGoesToTheXmlFolderAndIsUploadedAtTheNextStart()
         {
-            int iCount = Convert.ToInt32(Query("SELECT COUNT(*) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]);
+            int iCount = Convert.ToInt32(Db.Query("SELECT COUNT(*) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]);
             string stMessage = null, stXml = null, stFile = null;
             // No sales wait in the XML folder; the start makes its files afresh.
             foreach (string st in new[] { "ept76", "ept77", "ept761" })
@@ -469,7 +453,7 @@ namespace Shops.Tests
 
             Till.OnSalesScreen(cash => { });
 
-            Assert.Equal(iCount + 1, Convert.ToInt32(Query("SELECT COUNT(*) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]));
+            Assert.Equal(iCount + 1, Convert.ToInt32(Db.Query("SELECT COUNT(*) FROM ept76 WHERE conc = '1' AND moked = '000001'").Rows[0][0]));
             Assert.DoesNotContain("<kod_kone>", System.IO.File.ReadAllText(stFile));
         }
     
@@ -496,7 +480,7 @@ namespace Shops.Tests
         [Fact]
         public void TheBuyerIsChosenInTheComboBox()
         {
-            int iTeuda = LastTeuda();
+            int iTeuda = Db.LastTeuda();
             Till.OnSalesScreen(cash =>
             {
                 Till.Enter(cash.txtCustomerToCharge, "10");
@@ -507,7 +491,7 @@ namespace Shops.Tests
                 Till.Key(cash.txtProduct, Keys.F6);
             }, null, () => AccessBLL.Default.UseComboBox = true);
 
-            Assert.Equal("100", Query("SELECT kod_kone FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
+            Assert.Equal("100", Db.Query("SELECT kod_kone FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
         }
 
         [Fact]

@@ -19,8 +19,8 @@ namespace Shops.Tests
     {
         private static string Serial()
         {
-            DataSet ds = Db.Connect().GetDataSet(0, "SELECT serial_number FROM ect361 WHERE conc = '1' AND hevra = '01' AND moked = '000001'", "data");
-            return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
+            DataTable dt = Db.Query("SELECT serial_number FROM ect361 WHERE conc = '1' AND hevra = '01' AND moked = '000001'");
+            return dt.Rows.Count == 0 ? null : dt.Rows[0][0].ToString();
         }
 
         [Fact]
