@@ -72,7 +72,9 @@ namespace Shops.Tests
         [Fact]
         public void AStationOfAnotherMachineAsksForTheOverridePasswordAndRefusesAWrongOne()
         {
+            // The station is registered at its first start, as the program's start does.
             Till.LogIn();
+            Assert.True(AccessDAL.Default.Screen.CheckIfMokedIsValid("000001", "100"));
             Db.Connect().ExecuteSql("UPDATE ect361 SET serial_number = 'other-pc' WHERE conc = '1' AND hevra = '01' AND moked = '000001'");
             string stError = null;
             int iShown = 0;

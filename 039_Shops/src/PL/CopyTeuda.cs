@@ -12,14 +12,15 @@ namespace Shops.PL
         {
             lblToCustomer = new System.Windows.Forms.Label();
             txtToCustomer = new System.Windows.Forms.TextBox();
-            lblToCustomer.Location = new System.Drawing.Point(268, 278);
-            lblToCustomer.Size = new System.Drawing.Size(120, 24);
+            // The added row takes the place of the buttons, beside the base form's scaled controls.
+            lblToCustomer.Location = new System.Drawing.Point(lblDesc.Left, btnShow.Top);
+            lblToCustomer.Size = lblDesc.Size;
             lblToCustomer.Text = "ללקוח:";
-            txtToCustomer.Location = new System.Drawing.Point(12, 278);
-            txtToCustomer.Size = new System.Drawing.Size(250, 24);
+            txtToCustomer.Location = new System.Drawing.Point(txtDesc.Left, btnShow.Top);
+            txtToCustomer.Size = txtDesc.Size;
             Controls.Add(lblToCustomer);
             Controls.Add(txtToCustomer);
-            ClientSize = new System.Drawing.Size(400, ClientSize.Height + 30);
+            ClientSize = new System.Drawing.Size(ClientSize.Width, ClientSize.Height + 30);
             foreach (System.Windows.Forms.Control c in new System.Windows.Forms.Control[] { btnShow, btnOk, btnCancel })
                 c.Top += 30;
             Name = "CopyTeuda";
