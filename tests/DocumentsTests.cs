@@ -69,6 +69,7 @@ namespace Shops.Tests
         {
             int iSource = SaleOnAccount();
             string stSum = null;
+            bool bWhole = false;
             Till.OnSalesScreen(cash =>
             {
                 Till.Key(cash.txtProduct, Keys.Control | Keys.C);
@@ -78,6 +79,10 @@ namespace Shops.Tests
             {
                 if (f is CopyTeuda frm && frm.DgvIturit.RowCount == 0)
                 {
+                    // The grid, the added row and the three buttons lie whole inside the form.
+                    bWhole = new Control[] { frm.DgvIturit, frm.txtToCustomer, frm.btnShow, frm.btnOk, frm.btnCancel }
+                        .All(c => c.Right <= frm.ClientSize.Width && c.Bottom <= frm.ClientSize.Height)
+                        && frm.txtToCustomer.Top >= frm.DgvIturit.Bottom;
                     frm.txtDesc.Text = "10";
                     frm.btnShow.PerformClick();
                     Pick(frm.DgvIturit, iSource);
@@ -91,6 +96,7 @@ namespace Shops.Tests
             });
 
             Assert.Equal("17.00", stSum);
+            Assert.True(bWhole);
         }
 
         [Fact]
