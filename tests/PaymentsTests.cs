@@ -336,6 +336,9 @@ namespace Shops.Tests
             int iStep = 0;
             Sale("1", ByCard(Card, f => { }));
             int iTeuda = Db.LastTeuda();
+            // The machine keeps the last cancelled number apart from the database, which may be
+            // newer than it: none is cancelled yet.
+            Shops.DAL.AccessDAL.Default.Payment.UpdateBitulTeuda(0);
 
             List<string> lst = Till.OnSalesScreen(cash => Till.Key(cash.txtCustomerToCharge, Keys.Control | Keys.B), f =>
             {
