@@ -12,7 +12,8 @@ using ObraTor.Entities;
 namespace ObraTor {
     /// <summary>
     /// Transport that clears charges through the local MTS COM component, with each COM call run on
-    /// its own thread that is waited on for a bounded time.
+    /// its own thread that is waited on for a bounded time, except a real charge already sent,
+    /// which is waited on until it completes.
     /// </summary>
     public class BroadcastWithDll : TelneraBroadcast, TelneraBroadcastInterface {
 
@@ -55,8 +56,8 @@ namespace ObraTor {
         }
 
         /// <summary>
-        /// bShowWaitingDialog is ignored here; the call blocks for up to 60 seconds without a
-        /// dialog.
+        /// bShowWaitingDialog is ignored here; the call blocks without a dialog for up to 60
+        /// seconds, or until a real charge already sent completes.
         /// </summary>
         public ResultRec DoTransactionRequest(SendingRec sr, bool bOnlyTest, bool bShowWaitingDialog) {
             ResultRec rr;
@@ -110,9 +111,11 @@ namespace ObraTor {
                 // run transaction in thread
                 thMakeTransaction = new Thread(lpmt.RunTransaction);
                 thMakeTransaction.Start();
-                // Waits at most 60 seconds; after that the thread is aborted and the empty result
+                // Waits at most 60 seconds, unless the real charge was already sent, which is then
+                // waited on to completion; otherwise the thread is aborted and the empty result
                 // is treated as a communication error.
                 thMakeTransaction.Join(60000);
+                if (thMakeTransaction.IsAlive && lpmt.bChargeSent) thMakeTransaction.Join();
                 if (thMakeTransaction.IsAlive) thMakeTransaction.Abort();
                 // end run transaction in thread
 
@@ -262,6 +265,7 @@ namespace ObraTor {
             public bool bDB_TraceTrans;
             public string stTransID;
             public object oResult;
+            public volatile bool bChargeSent;
 
             /// <summary>
             /// Any COM failure leaves oResult null, which the caller reports as a communication
@@ -290,6 +294,7 @@ namespace ObraTor {
                             // Cleared first so an exception during the real call cannot leave the
                             // check answer looking like the charge result.
                             oResult = null;
+                            bChargeSent = true;
                             oResult = cc.CC_Transaction(ref stTerminalNum, ref stMtsServer, ref sRetOp,
                                                         ref stCardNum, ref stCardexpiry, ref dTransSum,
                                                         ref dTransPoints, ref stLast4Digits, ref stCvv2, ref stID,
