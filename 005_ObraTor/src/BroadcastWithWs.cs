@@ -28,9 +28,10 @@ namespace ObraTor {
             // Result code from the results poll that means the answer is not ready yet.
             m_TryAgainErr = 902;
 
-            // The proxy starts at its configured default URL; WebServiceUrl must be set to point
-            // elsewhere, because the constructor argument is only stored.
+            // The proxy is pointed at the constructor URL when one is given; otherwise it keeps
+            // its configured default URL.
             m_TelneraWebService = new TelneraWs.MTS_WebService();
+            if (!string.IsNullOrEmpty(stWebServiceUrl)) m_TelneraWebService.Url = stWebServiceUrl;
         }
 
         public string TerminalPwd {
