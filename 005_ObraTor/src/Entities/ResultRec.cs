@@ -143,9 +143,8 @@ namespace ObraTor.Entities
                 Filer = stAns.Substring(3, 1);
                 CardNumber = stAns.Substring(4, 19);
                 // The setters of this field and of PaidCardCodeCompany, IdCardCompanyAns,
-                // CvvCardCompanyAns and CardCodeCompany parse their text with Int32.Parse, so a
-                // space or letter in these single positions throws FormatException out of this
-                // method.
+                // CvvCardCompanyAns and CardCodeCompany parse their text as a number, so a
+                // space or letter in these single positions gives an empty description.
                 IssueCardCodeCompany = stAns.Substring(23, 1);
                 PaidCardCodeCompany = stAns.Substring(24, 1);
                 KodShirut = stAns.Substring(25, 3);
@@ -417,7 +416,8 @@ namespace ObraTor.Entities
             set 
             {
                 m_IssueCardCodeCompany = value;
-                m_IssueCardCompany = GetIssueCardCompanyDescription((IssueRec)(Int32.Parse(m_IssueCardCodeCompany)));
+                int iCode;
+                m_IssueCardCompany = Int32.TryParse(m_IssueCardCodeCompany, out iCode) ? GetIssueCardCompanyDescription((IssueRec)iCode) : string.Empty;
             }
         }
         public string NoteFileName
@@ -451,7 +451,8 @@ namespace ObraTor.Entities
             set 
             { 
                 m_PaidCardCodeCompany = value;
-                m_PaidCardCompany = GetCardCompanyDescription((PaidRec)(Int32.Parse(m_PaidCardCodeCompany)));
+                int iCode;
+                m_PaidCardCompany = Int32.TryParse(m_PaidCardCodeCompany, out iCode) ? GetCardCompanyDescription((PaidRec)iCode) : string.Empty;
             }
         }
         public string PaidCardCompany
@@ -476,23 +477,25 @@ namespace ObraTor.Entities
         public string IdCardCompanyAns
         {
             get { return m_IdCardCompanyAns; }
-            // The code must be numeric. Its description is kept in IdCardCompanyAnsDesc, which has
-            // no setter of its own.
+            // A non-numeric code gives an empty description. Its description is kept in
+            // IdCardCompanyAnsDesc, which has no setter of its own.
             set 
             { 
                 m_IdCardCompanyAns = value;
-                m_IdCardCompanyAnsDesc = GetAnsDescription((AnswerRec)(Int32.Parse(m_IdCardCompanyAns)));
+                int iCode;
+                m_IdCardCompanyAnsDesc = Int32.TryParse(m_IdCardCompanyAns, out iCode) ? GetAnsDescription((AnswerRec)iCode) : String.Empty;
             }
         }
         public string CvvCardCompanyAns
         {
             get { return m_CvvCardCompanyAns; }
-            // The code must be numeric. Its description is kept in CvvCardCompanyAnsDesc, which
-            // has no setter of its own.
+            // A non-numeric code gives an empty description. Its description is kept in
+            // CvvCardCompanyAnsDesc, which has no setter of its own.
             set 
             {
                 m_CvvCardCompanyAns = value;
-                m_CvvCardCompanyAnsDesc = GetAnsDescription((AnswerRec)(Int32.Parse(m_CvvCardCompanyAns)));
+                int iCode;
+                m_CvvCardCompanyAnsDesc = Int32.TryParse(m_CvvCardCompanyAns, out iCode) ? GetAnsDescription((AnswerRec)iCode) : String.Empty;
             }
         }
         public string SumInAgorot
@@ -517,7 +520,8 @@ namespace ObraTor.Entities
             set 
             {
                 m_CardCodeCompany = value;
-                m_CardCompany = GetCardCompanyDescription((PaidRec)(Int32.Parse(m_CardCodeCompany)));
+                int iCode;
+                m_CardCompany = Int32.TryParse(m_CardCodeCompany, out iCode) ? GetCardCompanyDescription((PaidRec)iCode) : string.Empty;
             }
         }
         public string CardCompany
