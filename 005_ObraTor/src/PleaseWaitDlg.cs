@@ -67,14 +67,15 @@ namespace ObraTor {
         /// sets the flag.
         /// </summary>
         private void tmrCheckIfNeedToCloseDialog_Tick(object sender, System.EventArgs e) {
-            if (ShouldCloseNow)
+            if (ShouldCloseNow) {
+                ShouldCloseNow = false;
                 Close();
+            }
         }
         /// <summary>
-        /// The flag is reset on load, so a value set before ShowDialog would be lost.
+        /// The flag is reset when the dialog closes, so a value set before ShowDialog is kept.
         /// </summary>
         private void PleaseWaitDlg_Load(object sender, System.EventArgs e) {
-            ShouldCloseNow = false;
             tmrCheckIfNeedToCloseDialog.Start();
         }
     }
