@@ -48,7 +48,7 @@ namespace SelreTor
         }
         private static string SqlNumber(string stValue)
         {
-            if (string.IsNullOrEmpty(stValue)) return stValue;
+            if (string.IsNullOrEmpty(stValue)) return "NULL";
             decimal dValue;
             // Only text that parses as a plain number is copied into the SQL. Anything else
             // becomes NULL, and a comparison with NULL matches no rows, so "abc" returns an empty
