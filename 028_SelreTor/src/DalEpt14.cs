@@ -71,7 +71,7 @@ namespace SelreTor
             {
                 System.Data.DataView dvGetTikratAshray = dsRes.Tables[stDsTableName].DefaultView;
                 dvGetTikratAshray.RowFilter = "conc='" + base.Conc + "' and hevra='" + base.Hevra + "' and machsan='" +
-                    stStoreRoom.Trim() + "' and kod_taktziv='" + stKodTaktziv + "'";
+                    EscapeSqlValue(stStoreRoom.Trim()) + "' and kod_taktziv='" + EscapeSqlValue(stKodTaktziv) + "'";
                 System.Data.DataTable dt2 = dvGetTikratAshray.ToTable(stDsTableName);
                 // The filtered copy replaces the original table under the same name, so the field
                 // lookup below reads only the filtered rows.
