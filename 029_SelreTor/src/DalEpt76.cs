@@ -207,9 +207,9 @@ namespace SelreTor
                 }
                 catch (Exception)
                 {
-                    // Both sources failed; 1 is returned rather than an error, so callers cannot
-                    // tell this from an empty sales point.
-                    return 1;
+                    // Both sources failed; the error is passed on so callers cannot mistake this
+                    // for an empty sales point.
+                    throw;
                 }
             }
 
