@@ -651,13 +651,12 @@ namespace SelreTor
 
                     foreach (DataRow dr in drs76)
                     {
-                        // Here the year comes from the Shana property, not from the header row's
-                        // shana as in the other two totals. Only the header's moked and teuda are
-                        // taken per row.
+                        // The year comes from the header row's shana, as in the other two totals.
+                        // The header's shana, moked and teuda are taken per row.
                         string stAns77 = ds77.Tables[stDsTableName].Compute("sum(kamut)",
                             "conc='" + Conc + "' and "
                             + "hevra='" + Hevra + "' and "
-                            + "shana='" + Shana + "' and "
+                            + "shana='" + dr["shana"].ToString() + "' and "
                             + "moked='" + dr["moked"].ToString() + "' and "
                             + "teuda=" + dr["teuda"].ToString()
                             + " and parit='"+EscapeQuotes(stProductId)+"'"
