@@ -25,7 +25,7 @@ namespace nsDataAssistant
 
             try
             {
-                m_DateFormat = ConfigurationManager.AppSettings["DateFormat"];
+                m_DateFormat = ConfigurationManager.AppSettings["DateFormat"] ?? "dd/MM/yyyy";
             }
             catch (Exception)
             {
@@ -386,7 +386,7 @@ namespace nsDataAssistant
             string stMaxAddress;
             bool bGood;
 
-            if (!CheckDataSet(ds))
+            if (!CheckDataSet(ds, stTableDataSetName))
                 return 1;
             
             iMaxAddress = 0;
