@@ -167,15 +167,18 @@ namespace DataProperty
 
         private int CatchFreeConnectionIndex()
         {
-            for (int i = 0; i < iMaxActiveCon; i++)
+            lock (m_cnMan)
             {
-                if (m_cnMan[i].IsTaken == false)
+                for (int i = 0; i < iMaxActiveCon; i++)
                 {
-                    m_cnMan[i].IsTaken = true;
-                    return i;
+                    if (m_cnMan[i].IsTaken == false)
+                    {
+                        m_cnMan[i].IsTaken = true;
+                        return i;
+                    }
                 }
+                return -1;
             }
-            return -1;
         }
 
         /// <summary>
@@ -184,15 +187,18 @@ namespace DataProperty
         /// </summary>
         private int CatchFreeConnectionIndexForTransactions()
         {
-            for (int i = 0; i < iMaxActiveCon - 2; i++)
+            lock (m_cnMan)
             {
-                if (m_cnMan[i].IsTaken == false)
+                for (int i = 0; i < iMaxActiveCon - 2; i++)
                 {
-                    m_cnMan[i].IsTaken = true;
-                    return i;
+                    if (m_cnMan[i].IsTaken == false)
+                    {
+                        m_cnMan[i].IsTaken = true;
+                        return i;
+                    }
                 }
+                return -1;
             }
-            return -1;
         }
 
         private DataSet CheckIfDataSetAtMemory(string stTableName)
@@ -344,9 +350,8 @@ namespace DataProperty
             if (m_ActiveCon + 1 > iMaxActiveCon) return;
 
             // The same connection string is put into several slots so that parallel calls each get
-            // their own connection object. The loop stops once three slots in total are active. A
-            // later call, starting at three or more, therefore fills only one more slot.
-            for (int i = 0; i < 3; i++)
+            // their own connection object. The loop stops once every slot is active.
+            for (int i = 0; i < iMaxActiveCon; i++)
             {
                 // The provider is chosen by substring on the lowercased string. Any string
                 // containing "dsn=" or "odbc" is ODBC, then "oledb" or "provider=" is OLE DB, and
@@ -362,7 +367,7 @@ namespace DataProperty
                 m_cnMan[m_ActiveCon].IsInitialize = true;
                 m_ActiveCon++;
 
-                if (m_ActiveCon >= 3 || m_ActiveCon + 1 > iMaxActiveCon)
+                if (m_ActiveCon + 1 > iMaxActiveCon)
                     break;
             }
         }
@@ -1326,33 +1331,32 @@ namespace DataProperty
             while ((i = CatchFreeConnectionIndex()) == -1)
             {
             }
-
-            // ODBC connections are kept open between calls and are only closed when broken. All
-            // other providers are closed before and after each statement, so every call starts on
-            // a freshly opened connection.
-            if (m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE) || m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE_2))
-            {
-                bTran = false;
-                if (m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Broken)
-                    m_cnMan[i].Cn[cnIdx].Close();
-            }
-            else
-            {
-                bTran = true;
-                if (m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Broken || m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Open)
-                    m_cnMan[i].Cn[cnIdx].Close();
-            }
-            if (m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Closed)
-                m_cnMan[i].Cn[cnIdx].Open();
-
-            if (m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE) || m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE_2))
-                m_cnMan[i].Com[cnIdx] = new OdbcCommand(stSql, (OdbcConnection)m_cnMan[i].Cn[cnIdx]);
-            else if (m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(OLEDB_TYPE) || m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(OLEDB_TYPE_2))
-                m_cnMan[i].Com[cnIdx] = new OleDbCommand(stSql, (OleDbConnection)m_cnMan[i].Cn[cnIdx]);
-            else
-                m_cnMan[i].Com[cnIdx] = new SqlCommand(stSql, (SqlConnection)m_cnMan[i].Cn[cnIdx]);
             try
             {
+                // ODBC connections are kept open between calls and are only closed when broken. All
+                // other providers are closed before and after each statement, so every call starts on
+                // a freshly opened connection.
+                if (m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE) || m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE_2))
+                {
+                    bTran = false;
+                    if (m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Broken)
+                        m_cnMan[i].Cn[cnIdx].Close();
+                }
+                else
+                {
+                    bTran = true;
+                    if (m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Broken || m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Open)
+                        m_cnMan[i].Cn[cnIdx].Close();
+                }
+                if (m_cnMan[i].Cn[cnIdx].State == System.Data.ConnectionState.Closed)
+                    m_cnMan[i].Cn[cnIdx].Open();
+
+                if (m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE) || m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(ODBC_TYPE_2))
+                    m_cnMan[i].Com[cnIdx] = new OdbcCommand(stSql, (OdbcConnection)m_cnMan[i].Cn[cnIdx]);
+                else if (m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(OLEDB_TYPE) || m_cnMan[i].Cn[cnIdx].ToString().ToLower().Contains(OLEDB_TYPE_2))
+                    m_cnMan[i].Com[cnIdx] = new OleDbCommand(stSql, (OleDbConnection)m_cnMan[i].Cn[cnIdx]);
+                else
+                    m_cnMan[i].Com[cnIdx] = new SqlCommand(stSql, (SqlConnection)m_cnMan[i].Cn[cnIdx]);
                 StartLogToSql(stSql);
                 SetParameters(m_cnMan[i].Com[cnIdx], oParams);
                 iRes = m_cnMan[i].Com[cnIdx].ExecuteNonQuery();
@@ -1668,9 +1672,14 @@ namespace DataProperty
                 }
                 bAddDataSet = true;
             }
+            else if (ds.Tables[0].TableName.CompareTo(stDataSetTableName) != 0)
+            {
+                ds = ds.Copy();
+                ds.Tables[0].TableName = stDataSetTableName;
+            }
             // A freshly read set is stored as a copy, so the instance returned here is separate
             // from the cache. A set that was already cached is returned as the cached instance
-            // itself.
+            // itself, or as a renamed copy when another dataset table name is asked for.
             AddDataSetToMemory(stTableName, ds, !bAddDataSet);
             if (stSql.Trim().CompareTo("") == 0)
                 return ds;
@@ -1791,6 +1800,7 @@ namespace DataProperty
                 else
                 {
                     DataSet ds2;
+                    byte[] oldFile = System.IO.File.ReadAllBytes(stFileName);
                     // When the table is cached, this is the cached DataSet, so importing into it
                     // also changes the in-memory copy before the file is rewritten.
                     ds2 = ReadXmlFile(stTableName);
@@ -1798,11 +1808,16 @@ namespace DataProperty
                     {
                         ds2.Tables[0].ImportRow(dr);
                     }
-                    WriteXmlFileWithTruncate(ds2, stTableName);
+                    if (WriteXmlFileWithTruncate(ds2, stTableName) == false)
+                    {
+                        System.IO.File.WriteAllBytes(stFileName, oldFile);
+                        return false;
+                    }
                 }
             }
             catch (Exception)
             {
+                if (fs != null) fs.Close();
                 return false;
             }
             return true;
