@@ -6,6 +6,7 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
+using System.Globalization;
 
 using Microsoft.Reporting.WinForms;
 
@@ -70,19 +71,19 @@ namespace Reporting
         }
 
         /// <summary>
-        /// Builds the device info XML for EMF image rendering, all sizes in inches. ToString uses
-        /// the current culture, so a comma decimal separator would end up in the XML.
+        /// Builds the device info XML for EMF image rendering, all sizes in inches. Numbers are
+        /// written with the invariant culture so the decimal separator is always a dot.
         /// </summary>
         private string setDeviceInfo(Paper pr, double dMarginTop, double dMarginLeft, double dMarginRight, double dMarginBottom)
         {
             string deviceInfo = "<DeviceInfo>";
             deviceInfo += " <OutputFormat>EMF</OutputFormat>";
-                deviceInfo = deviceInfo + " <PageWidth>" + pr.Width.ToString() + "in</PageWidth>";
-                deviceInfo = deviceInfo + " <PageHeight>" + pr.Height.ToString() + "in</PageHeight>";
-                deviceInfo = deviceInfo + " <MarginTop>" + dMarginTop.ToString() + "in</MarginTop>";
-                deviceInfo = deviceInfo + " <MarginLeft>" + dMarginLeft.ToString() + "in</MarginLeft>";
-                deviceInfo = deviceInfo + " <MarginRight>" + dMarginRight.ToString() + "in</MarginRight>";
-                deviceInfo = deviceInfo + " <MarginBottom>" + dMarginBottom.ToString() + "in</MarginBottom>";
+                deviceInfo = deviceInfo + " <PageWidth>" + Convert.ToString(pr.Width, CultureInfo.InvariantCulture) + "in</PageWidth>";
+                deviceInfo = deviceInfo + " <PageHeight>" + Convert.ToString(pr.Height, CultureInfo.InvariantCulture) + "in</PageHeight>";
+                deviceInfo = deviceInfo + " <MarginTop>" + dMarginTop.ToString(CultureInfo.InvariantCulture) + "in</MarginTop>";
+                deviceInfo = deviceInfo + " <MarginLeft>" + dMarginLeft.ToString(CultureInfo.InvariantCulture) + "in</MarginLeft>";
+                deviceInfo = deviceInfo + " <MarginRight>" + dMarginRight.ToString(CultureInfo.InvariantCulture) + "in</MarginRight>";
+                deviceInfo = deviceInfo + " <MarginBottom>" + dMarginBottom.ToString(CultureInfo.InvariantCulture) + "in</MarginBottom>";
             deviceInfo += "</DeviceInfo>";
 
             return deviceInfo ;
