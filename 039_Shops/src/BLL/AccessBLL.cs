@@ -1291,6 +1291,8 @@ namespace Shops.BLL
                     recOut = FormOfPaymentRec.OnlyCheque;
                 else if (iPos3 == -1 && iPos4 >= 0)
                     recOut = FormOfPaymentRec.VoucherOnly;
+                else if (iPos3 >= 0 && iPos4 >= 0)
+                    recOut = FormOfPaymentRec.VoucherAndCheque;
                 else
                     recOut = FormOfPaymentRec.Nothing;
             }
