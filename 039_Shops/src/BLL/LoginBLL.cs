@@ -138,7 +138,11 @@ namespace Shops.BLL
                 AccessBLL.Default.DefinedConnection();
                 Entities.CheckRec ds = AccessDAL.Default.Login.GetSecondryUser(stSecondUsert, stPwd, stUserName);
                 if (!ds.IsValid)
+                {
+                    DataProperty.DataManage.Default.ClearConnections();
+                    AccessBLL.Default.ConnectionString = temp;
                     return UpdateTheValiDateRec(false, ApplicationMessages.ApplicationMessages.Default.Login.InvalidLogin);
+                }
                 DataProperty.DataManage.Default.ClearConnections();
                 // Reconnects as the main user with the password stored on the secondary-user row.
                 // That password also replaces stPwd for the checks below.
@@ -183,7 +187,11 @@ namespace Shops.BLL
                             return UpdateTheValiDateRec(true);
                         }
                         else
+                        {
+                            DataProperty.DataManage.Default.ClearConnections();
+                            AccessBLL.Default.ConnectionString = temp;
                             return UpdateTheValiDateRec(false, ApplicationMessages.ApplicationMessages.Default.Login.InvalidYear);
+                        }
                     }
                     else
                     {
@@ -203,7 +211,13 @@ namespace Shops.BLL
             if (urDetails.bIsExists &&
                 DataProperty.DataManage.Default.DataType == DataProperty.DataManage.DataTypes.Xml)
             {
-                // In XML mode no password is compared here, only the year.
+                // In XML mode the stored password is compared first, then the year.
+                if (EncryptDecrypt(urDetails.stUserPassword).CompareTo(stPwd) != 0)
+                {
+                    DataProperty.DataManage.Default.ClearConnections();
+                    AccessBLL.Default.ConnectionString = temp;
+                    return UpdateTheValiDateRec(false, ApplicationMessages.ApplicationMessages.Default.Login.InvalidLogin);
+                }
                 if (urDetails.stUserShana.Trim().CompareTo(DateTime.Today.Year.ToString()) == 0)
                 {
                     // The file is given EncryptDecrypt of the password, not the plain text.
@@ -213,6 +227,8 @@ namespace Shops.BLL
                 }
                 else
                 {
+                    DataProperty.DataManage.Default.ClearConnections();
+                    AccessBLL.Default.ConnectionString = temp;
                     return UpdateTheValiDateRec(false, ApplicationMessages.ApplicationMessages.Default.Login.InvalidYear);
                 }
             }
@@ -232,6 +248,8 @@ namespace Shops.BLL
                     }
                     else
                     {
+                        DataProperty.DataManage.Default.ClearConnections();
+                        AccessBLL.Default.ConnectionString = temp;
                         return UpdateTheValiDateRec(false, ApplicationMessages.ApplicationMessages.Default.Login.InvalidYear);
                     }
                 }
