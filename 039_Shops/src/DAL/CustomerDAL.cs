@@ -380,7 +380,7 @@ namespace Shops.DAL
             cmb.Items.Insert(i, "--------------");
             i++;
 
-            drSorted = CustomerDs.Tables["data"].Select("kod_taktziv_av <> '" + stCustomerAv + "'", "kod_taktziv");
+            drSorted = CustomerDs.Tables["data"].Select("kod_taktziv_av <> '" + stCustomerAv + "' OR kod_taktziv_av IS NULL", "kod_taktziv");
 
             for (int j = 0; j < drSorted.Length; j++)
             {
