@@ -327,7 +327,7 @@ namespace Shops.DAL
                         // The password passes through EncryptDecrypt before it is stored in pwd.
                         dr["pwd"] = EncryptDecrypt(ur.stUserPassword);
                         dr["system_type"] = AccessDAL.GetParameter("סוג-מערכת-אשכולבו", "0", "0", "0", "");
-                        dr["user_name_av"] = urAv.stUserHevra;
+                        dr["user_name_av"] = urAv.stUserName;
                         // These values must match the filters in GetSecondryUser (system_type and
                         // SW_ACTIVE) for the saved row to be found again.
                         dr["sw_active"] = 'כ';
@@ -342,7 +342,7 @@ namespace Shops.DAL
                         drR[0]["shana"] = ur.stUserShana;
                         drR[0]["pwd"] = EncryptDecrypt(ur.stUserPassword);
                         drR[0]["system_type"] = AccessDAL.GetParameter("סוג-מערכת-אשכולבו", "0", "0", "0", "");
-                        drR[0]["user_name_av"] = urAv.stUserHevra;
+                        drR[0]["user_name_av"] = urAv.stUserName;
                         drR[0]["sw_active"] = 'כ';
                     }
 
