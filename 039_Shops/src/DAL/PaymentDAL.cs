@@ -219,10 +219,12 @@ namespace Shops.DAL
 			{
 				bool isBitul = false;
 				double dTotalPaid = 0.0;
+				bool isRefundIssued = false;
 							
 				string stPaymentCash = AccessDAL.GetParameter("סוג-תקבול-המחאה");
 				string stPaymentCheque = AccessDAL.GetParameter("סוג-תקבול-מזומן");
 				string stPaymentCharge = AccessDAL.GetParameter("סוג-תקבול-שובר-חיוב");
+				string stPaymentVoucher = AccessDAL.GetParameter("סוג-תקבול-שובר-זיכוי");
 				
 
 				int iLastTeuda = AccessDAL.Default.Sales.GetLastTeudaForMoked(DataManage.Default.DataType, stMoked);
@@ -365,6 +367,15 @@ namespace Shops.DAL
 
 						MessageBox.Show(string.Format(ApplicationMessages.ApplicationMessages.Default.Sales.ChequeReturn, stMisCheck), AccessBLL.Default.ApplicationDescription, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign, false);
 					}
+					else if (dr["kod_takbul"].ToString().Trim().CompareTo(stPaymentVoucher.Trim()) == 0)
+					{
+						dShum *= -1;
+						dShumSh *= -1;
+						dr["schum"] = dShum;
+						dr["schum_sh"] = dShumSh;
+						bpr[iIndex].dSchum = dShum;
+						bpr[iIndex].iPaymentType = PaymentsType.Voucher;
+					}
 					else 
 					{
 						string stSlikaCompanyCode = GetSlikaCompanyCode(dr["kod_takbul"].ToString());
@@ -449,12 +460,20 @@ namespace Shops.DAL
 
 
 						// A cancelled refund aborts the whole cancellation before anything is
-						// written, and gives back the new document number.
+						// written, and gives back the new document number. If an earlier card was
+						// already refunded, the document is stored as cancelled so it is not
+						// refunded again.
 						if (!FlagTrans)
 						{
+							if (isRefundIssued)
+							{
+								AccessBLL.Default.Log.WriteToFile("Card refund already issued, teuda " + iLastTeuda.ToString() + " closed for bitul iska !!!");
+								UpdateBitulTeuda(iLastTeuda);
+							}
 							AccessDAL.Default.Sales.UpdateTeudaNumber(--iTeuda);
 							return false;
 						}
+						isRefundIssued = true;
 						
 						bpr[iIndex].dSchum = dShum;
 						bpr[iIndex].iPaymentType = PaymentsType.Credit;
@@ -579,7 +598,8 @@ namespace Shops.DAL
 					}
 				}
 				// Stored last, so a run that fails earlier leaves the document open for another
-				// attempt. UpdateBitulTeuda rethrows, so a registry failure still reaches the
+				// attempt, unless a card refund was already issued and a later one was cancelled.
+				// UpdateBitulTeuda rethrows, so a registry failure still reaches the
 				// catch.
 				UpdateBitulTeuda(iLastTeuda);
 				return true;
@@ -970,9 +990,9 @@ namespace Shops.DAL
 					int iAddressBitul = int.Parse(dr["MyAddress"].ToString());
 
 					// A row is already reversed when some row's AddressBitul points to its
-					// MyAddress.
+					// MyAddress. Reversing rows themselves are skipped.
 					DataRow[] drSelect=m_PaymentDt.Select("AddressBitul=" + iAddressBitul);
-					if (drSelect.Length > 0)
+					if (drSelect.Length > 0 || GetIntValue(dr["AddressBitul"].ToString()) > 0)
 					{
 						//Bitul iska lo manet, ze kvar biten
 					}
