@@ -159,7 +159,7 @@ namespace Shops.DAL
                 // current set is not "MidanexDefault".
                 stProductId = DataManage.Default.
                     GetFieldFromDataSet(ProductShortcutDs,
-                    "short_kod='" + stProductShemKatzar + "'", "parit");
+                    "short_kod='" + EscapeSql(stProductShemKatzar) + "'", "parit");
                 if (stProductId.Trim().CompareTo("") != 0)
                     return true;
             }
@@ -167,7 +167,7 @@ namespace Shops.DAL
             //Routear to Desc mode
             stProductId = DALAccess.Default.
                 GetFieldFromDataSet(ProductDs,
-                "shem_katzar='" + stProductShemKatzar.Trim() + "'", "parit");
+                "shem_katzar='" + EscapeSql(stProductShemKatzar.Trim()) + "'", "parit");
 
             //Check if the productId is valid and not 0
             if (stProductId.Trim().CompareTo("") == 0)
@@ -192,7 +192,7 @@ namespace Shops.DAL
             {
                 stProductId = DataManage.Default.
                     GetFieldFromDataSet(ProductShortcutDs, 
-                    "short_kod='" + stProductShemKatzar + "'", "parit");
+                    "short_kod='" + EscapeSql(stProductShemKatzar) + "'", "parit");
                 if (stProductId.Trim().CompareTo("") != 0)
                     return stProductId;
 
@@ -200,7 +200,7 @@ namespace Shops.DAL
             //Routear to Desc mode
             return DataManage.Default.
                 GetFieldFromDataSet(ProductDs, 
-                "shem_katzar='" + stProductShemKatzar + "'", "parit");
+                "shem_katzar='" + EscapeSql(stProductShemKatzar) + "'", "parit");
         }
 
         /// <summary>
@@ -243,16 +243,16 @@ namespace Shops.DAL
         private string GetProductField(string stParit, string stField)
         {
             // When nothing is loaded, only this product is fetched, filtered to open status, and
-            // put into the shared ProductDs. Later lookups of other products will then miss.
+            // read from a local set, so the shared ProductDs is left as it was.
             if (!(DALAccess.Default.Emv012.CheckDataSet(ProductDs)))
             {
                 //add status control
-                ProductDs = GetOnlyOpenProducts(DALAccess.Default.Emv012.GetProduct(stParit));
-                // After the reload, row 0 is this product, because only it was fetched.
-                if (!(DALAccess.Default.Emv012.CheckDataSet(ProductDs)))
+                DataSet dsSingle = GetOnlyOpenProducts(DALAccess.Default.Emv012.GetProduct(stParit));
+                // Row 0 is this product, because only it was fetched.
+                if (!(DALAccess.Default.Emv012.CheckDataSet(dsSingle)))
                     return "";
                 else
-                    return ProductDs.Tables["data"].Rows[0][stField].ToString();
+                    return dsSingle.Tables["data"].Rows[0][stField].ToString();
             }
             else
             {
