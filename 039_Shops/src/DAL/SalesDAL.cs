@@ -715,8 +715,9 @@ namespace Shops.DAL
                     BLL.AccessBLL.Default.Log.WriteToFile(new Exception("Missing Teuda At Reg !!!"));
                     BLL.AccessBLL.Default.StopMouseHook(true);
                     // Application.Exit does not stop this method, so a missing or non-numeric
-                    // value still returns 0 to the caller.
+                    // value is thrown to the caller instead of returning a number.
                     System.Windows.Forms.Application.Exit();
+                    throw new Exception("Missing Teuda At Reg !!!");
                 }
                 int iReturn = 0;
                 if (!int.TryParse(stTeuda, out iReturn))
@@ -724,6 +725,7 @@ namespace Shops.DAL
                     BLL.AccessBLL.Default.Log.WriteToFile(new Exception("Teuda As Invalid Numeric value=" + stTeuda));
                     BLL.AccessBLL.Default.StopMouseHook(true);
                     System.Windows.Forms.Application.Exit();
+                    throw new Exception("Teuda As Invalid Numeric value=" + stTeuda);
                 }
                 return iReturn;
             }
@@ -1264,6 +1266,9 @@ namespace Shops.DAL
                     if (!cr.IsValid)
                     {
                         UpdateTeudaNumber(iTeuda - 1);
+                        if (dtData == DataProperty.DataManage.DataTypes.DataBase)
+                        DataProperty.DataManage.Default.Rollback(iTranIdx);
+                        AccessDAL.Default.ReportZ.RollBack();
                         return false;
                     }
                     ds76 = cr.Ds.Copy();
@@ -1272,6 +1277,9 @@ namespace Shops.DAL
                     if (!cr.IsValid)
                     {
                         UpdateTeudaNumber(iTeuda - 1);
+                        if (dtData == DataProperty.DataManage.DataTypes.DataBase)
+                        DataProperty.DataManage.Default.Rollback(iTranIdx);
+                        AccessDAL.Default.ReportZ.RollBack();
                         return false;
                     }
                     ds77 = cr.Ds.Copy();
@@ -1280,6 +1288,9 @@ namespace Shops.DAL
                     {
                         BLL.AccessBLL.Default.Log.WriteToFile("Could not start transaction at access database !!!");
                         UpdateTeudaNumber(iTeuda - 1);
+                        if (dtData == DataProperty.DataManage.DataTypes.DataBase)
+                        DataProperty.DataManage.Default.Rollback(iTranIdx);
+                        AccessDAL.Default.ReportZ.RollBack();
                         return false;
                     }
                     //Build ept761
@@ -1287,6 +1298,9 @@ namespace Shops.DAL
                     if (!cd.IsValid)
                     {
                         UpdateTeudaNumber(iTeuda - 1);
+                        if (dtData == DataProperty.DataManage.DataTypes.DataBase)
+                        DataProperty.DataManage.Default.Rollback(iTranIdx);
+                        AccessDAL.Default.ReportZ.RollBack();
                         return false;
                     }
                     if (!cd.IsFound)
