@@ -258,6 +258,7 @@ namespace Shops.DAL
                    && DataManage.Default.SecondaryDataType == DataManage.DataTypes.Xml)
                 {
                     intTran = DataManage.Default.StartTransaction();
+                    blisCheckTransaction = true;
                     // A negative handle means no transaction was opened, so the update runs on its
                     // own; Commit and Rollback still receive that handle.
                     if (intTran < 0)
