@@ -100,9 +100,9 @@ namespace Shops.Entities
             set
             {
                 m_IssueCardCodeCompany = value;
-                // The code must be a decimal integer or int.Parse throws out of the setter. An
-                // unlisted value such as 7 gives an empty description.
-                m_IssueCardCompany = GetIssueCardCompanyDescription((IssueRec)int.Parse(m_IssueCardCodeCompany));
+                // The code must be a decimal integer or blank, or int.Parse throws out of the setter.
+                // A blank or an unlisted value such as 7 gives an empty description.
+                m_IssueCardCompany = GetIssueCardCompanyDescription((IssueRec)ParseCode(m_IssueCardCodeCompany));
             }
         }
 
@@ -119,7 +119,7 @@ namespace Shops.Entities
                 m_PaidCardCodeCompany = value;
                 // An unlisted code, including 0, which PaidRec does not define, gives an empty
                 // company name rather than an error.
-                m_PaidCardCompany = GetCardCompanyDescription((PaidRec)int.Parse(m_PaidCardCodeCompany));
+                m_PaidCardCompany = GetCardCompanyDescription((PaidRec)ParseCode(m_PaidCardCodeCompany));
             }
         }
 
@@ -152,9 +152,9 @@ namespace Shops.Entities
             set
             {
                 m_IdCardCompanyAns = value;
-                // Values 0 to 3 map to the AnswerRec texts; any other digit gives an empty
-                // description, while a non-digit throws.
-                m_IdCardCompanyAnsDesc = GetAnsDescription((AnswerRec)int.Parse(m_IdCardCompanyAns));
+                // Values 0 to 3 map to the AnswerRec texts; any other digit or a blank gives an
+                // empty description, while any other non-digit throws.
+                m_IdCardCompanyAnsDesc = GetAnsDescription((AnswerRec)ParseCode(m_IdCardCompanyAns));
             }
         }
 
@@ -164,7 +164,7 @@ namespace Shops.Entities
             set
             {
                 m_CvvCardCompanyAns = value;
-                m_CvvCardCompanyAnsDesc = GetAnsDescription((AnswerRec)int.Parse(m_CvvCardCompanyAns));
+                m_CvvCardCompanyAnsDesc = GetAnsDescription((AnswerRec)ParseCode(m_CvvCardCompanyAns));
             }
         }
 
@@ -192,7 +192,7 @@ namespace Shops.Entities
             set
             {
                 m_CardCodeCompany = value;
-                m_CardCompany = GetCardCompanyDescription((PaidRec)int.Parse(m_CardCodeCompany));
+                m_CardCompany = GetCardCompanyDescription((PaidRec)ParseCode(m_CardCodeCompany));
             }
         }
 
@@ -326,6 +326,11 @@ namespace Shops.Entities
         {
         }
 
+        private static int ParseCode(string stCode)
+        {
+            return stCode != null && stCode.Trim().Length == 0 ? -1 : int.Parse(stCode);
+        }
+
         /// <summary>
         /// TelneraRec
         /// </summary>
@@ -394,9 +399,8 @@ namespace Shops.Entities
                 Result = GetResult(Status);
                 Filer = stAns.Substring(3, 1);
                 CardNumber = stAns.Substring(4, 19);
-                // These one-character code setters call int.Parse. A space, which padding produces
-                // on a short reply, throws FormatException, and parsing stops before the later
-                // fields are set.
+                // These one-character code setters parse the code. A space, which padding produces
+                // on a short reply, gives an empty description, so the later fields are still set.
                 IssueCardCodeCompany = stAns.Substring(23, 1);
                 PaidCardCodeCompany = stAns.Substring(24, 1);
                 KodShirut = stAns.Substring(25, 3);
