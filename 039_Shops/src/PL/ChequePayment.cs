@@ -140,13 +140,17 @@ namespace Shops.PL
 
                 try
                 {
-                    // Text that does not parse counts as 0, so a non-numeric amount passes the
-                    // empty check and is treated as paying nothing; only an empty box is rejected.
+                    // Text that does not parse is rejected the same way as an empty box.
                     SchumPrut = Convert.ToDouble(txtPayment.Text);
                 }
                 catch (Exception)
                 {
-                    SchumPrut = 0;
+                    MessageBox.Show(string.Format(ApplicationMessages.ApplicationMessages.Default.Sales.HovatCheque, "סכום"),
+                            AccessBLL.Default.ApplicationDescription, MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
+                                MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign, false);
+                    txtPayment.Select();
+                    txtPayment.SelectAll();
+                    return;
                 }
 
                 try
