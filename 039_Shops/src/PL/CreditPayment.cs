@@ -211,6 +211,7 @@ namespace Shops.PL
 
         private void btnManual_Click(object sender, EventArgs e)
         {
+            double dubPayment;
             // An empty card number is rejected before anything is sent to the processor.
             if (txtCreditCard.Text.Trim().CompareTo("") == 0)
             {
@@ -227,6 +228,11 @@ namespace Shops.PL
                               MessageBoxOptions.RightAlign, false);
                 txtId.Select();
                 txtId.SelectAll();
+            }
+            else if (!double.TryParse(txtPayment.Text, out dubPayment))
+            {
+                txtPayment.Select();
+                txtPayment.SelectAll();
             }
             else
             {
@@ -252,7 +258,7 @@ namespace Shops.PL
                int telneraTeuda = DAL.AccessDAL.Default.Sales.GetLastTeudaForMoked(DataProperty.DataManage.DataTypes.DataBase, BLL.AccessBLL.Default.Moked) + 1;
                Entities.TelneraRec ss = new Entities.TelneraRec();
                ss = DAL.AccessDAL.Default.Payment.DoBusinessTransaction(telneraTeuda, DAL.PaymentDAL.RetOp.ReturnWinCompleteStructure, txtCreditCard.Text,
-                 txtDateTokef.Text, Convert.ToDouble(txtPayment.Text), 0, "", txtLast4Digits.Text.Trim(), txtId.Text, Shops.DAL.PaymentDAL.TransCurrency.Shekel,
+                 txtDateTokef.Text, dubPayment, 0, "", txtLast4Digits.Text.Trim(), txtId.Text, Shops.DAL.PaymentDAL.TransCurrency.Shekel,
                  credit, txtApprovalCode.Text, 0, 0, int.Parse(cmbNumPayments.Text), "אסמכתא פרטית", Shops.BLL.AccessBLL.Default.PaymentFile, "CS", Shops.DAL.PaymentDAL.J_Option.DoRegularBusinessTransaction,0,"", Shops.DAL.AccessDAL.Default.Screen.MokedDescription,true);
               
                // On success the hidden fields are filled from the reply. btnOk is then clicked,
