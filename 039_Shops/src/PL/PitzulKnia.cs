@@ -590,7 +590,7 @@ namespace Shops.PL
                 this.txtCustomerToCharge.Select();
             }
 
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && this.dGVRows.CurrentRow != null)
             {
                 // Cell 3 holds the row's MyAddress key, which the delete call uses to find the
                 // row.
