@@ -55,9 +55,9 @@ namespace Shops.PL
         /// <param name="e">Event Args</param>
         private void txtPayment_KeyDown(object sender, KeyEventArgs e)
         {
-            // Enter goes through btnOk directly, closing with OK without the amount and
-            // voucher-number checks in btnOkCheck_Click.
-            if ((e.KeyCode == Keys.Return)) btnOk.PerformClick();
+            // Enter runs the amount and voucher-number checks in btnOkCheck_Click before
+            // closing with OK.
+            if ((e.KeyCode == Keys.Return)) btnOkCheck_Click(sender, EventArgs.Empty);
             // Escape clicks btnCancel, which closes the dialog with DialogResult.Cancel.
             if ((e.KeyCode == Keys.Escape)) btnCancel.PerformClick();
         }
