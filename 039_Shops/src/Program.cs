@@ -27,10 +27,6 @@ namespace Shops
         [STAThread]
         static void Main()
         {
-            string stProductVersionTemp = System.Windows.Forms.Application.ProductVersion;
-            stProductVersionTemp = stProductVersionTemp.Replace(".", "");
-            Double dProductVersion = Convert.ToDouble(stProductVersionTemp);
-
             Shops.BLL.AccessBLL.Default.GetConfigurationParms();
 
             if (mutex.WaitOne(TimeSpan.Zero, true))
@@ -51,9 +47,8 @@ namespace Shops
                     lstrNewVersion = System.Windows.Forms.Application.ProductVersion;
                 }
 
-                lstrNewVersion = lstrNewVersion.Replace(".", "");
-                Double dNewVersion = Convert.ToDouble(lstrNewVersion);
-                if (dNewVersion > dProductVersion)
+                Version newVersion = new Version(lstrNewVersion);
+                if (newVersion > new Version(System.Windows.Forms.Application.ProductVersion))
                 {
                     System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
                     startInfo.FileName = Shops.BLL.AccessBLL.Default.UpdateProgram;
