@@ -57,9 +57,8 @@ namespace Shops
                     memStream.Write(buffer, 0, bytesSize);
 
                     
-                        // Each mid-stream event carries only this chunk's size (at most 1024), not
-                        // a running count.
-                        args.downloaded = bytesSize;
+                        // Each mid-stream event carries the running count of bytes read so far.
+                        args.downloaded = (int)memStream.Length;
                         args.total = total;
                         if (bytesDownloaded != null)
                             bytesDownloaded(args); //Pass Arguments
