@@ -121,9 +121,9 @@ namespace Weight
                 string stValue = "";
                 if (!sr.EndOfStream)
                     stValue = sr.ReadLine();
-                // On a failed parse TryParse sets value to 0, not -1, so an empty file or
-                // unreadable text returns 0, which looks like a real zero weight.
-                double.TryParse(stValue, out value);
+                // On a failed parse TryParse sets value to 0, so an empty file or unreadable text
+                // is set to RETURN_ERROR instead, and is not taken for a real zero weight.
+                if (!double.TryParse(stValue, out value)) value = RETURN_ERROR;
             }
             catch (Exception ee)
             {
