@@ -77,7 +77,7 @@ namespace SelreTor
         private static string SqlNumber(string stValue)
         {
             decimal dValue;
-            if (stValue == null) return null;
+            if (stValue == null) return "NULL";
             if (decimal.TryParse(stValue.Trim(), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out dValue))
                 return stValue.Trim();
             return "NULL";
