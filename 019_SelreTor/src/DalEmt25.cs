@@ -188,7 +188,7 @@ namespace SelreTor
 
         /// <summary>
         /// Tries the primary data type first and, on any exception, the secondary one; if both
-        /// throw, returns 1 rather than raising.
+        /// throw, the error is passed on.
         /// </summary>
         public Int32 GetNextTeuda(Int32 iConnectionNumber, string stDsTableName, string stMoked)
         {
@@ -207,7 +207,7 @@ namespace SelreTor
                 }
                 catch (Exception)
                 {
-                    return 1;
+                    throw;
                 }
             }
             return iNextTeuda;
