@@ -356,6 +356,29 @@ namespace Shops.Tests
         }
 
         [Fact]
+        public void CtrlBCancelsAReturnPaidWithACreditVoucher()
+        {
+            bool bPaid = false;
+            Sale("-1", f =>
+            {
+                if (f is Payment p && !bPaid)
+                {
+                    bPaid = true;
+                    Click(p.btnVoucher);
+                }
+            });
+            int iTeuda = Db.LastTeuda();
+            Shops.DAL.AccessDAL.Default.Payment.UpdateBitulTeuda(0);
+
+            List<string> lst = Till.OnSalesScreen(cash => Till.Key(cash.txtCustomerToCharge, Keys.Control | Keys.B), f => { });
+
+            Assert.Contains("עסקה בוטלה בהצלחה", lst);
+            Assert.Equal(iTeuda + 1, Db.LastTeuda());
+            Assert.Equal("04", Payments(Db.LastTeuda()).Rows[0]["kod_takbul"]);
+            Assert.Equal(8.5m, Payments(Db.LastTeuda()).Rows[0]["schum"]);
+        }
+
+        [Fact]
         public void ThePaymentWaysRegistrationStaysBehindItsPassword()
         {
             List<string> lst = Till.OnSalesScreen(cash => Till.Key(cash.txtCustomerToCharge, Keys.Control | Keys.P), f =>
