@@ -40,10 +40,17 @@ namespace Shops.Tests
         public void AWrongPasswordAndAnEmptyUserAreRefused()
         {
             // With the user's local copy (written at a login) a failed connection is taken for
-            // working offline; before it, the database refuses the password.
+            // working offline, where the copy's password is compared; before it, the database
+            // refuses the password.
+            Till.LogIn();
+            Till.ReadSettings();
+            LoginBLL.ValiDateRec rec = AccessBLL.Default.Login.CheckUserPwd("kupai", "4321", "");
+            Assert.False(rec.bIsValidate);
+            Assert.Equal(Msg.Default.Login.InvalidLogin, rec.stError);
+
             Till.ReadSettings();
             System.IO.File.Delete(System.IO.Path.Combine(AccessBLL.Default.XmlFolder, "ect06.xml"));
-            LoginBLL.ValiDateRec rec = AccessBLL.Default.Login.CheckUserPwd("kupai", "4321", "");
+            rec = AccessBLL.Default.Login.CheckUserPwd("kupai", "4321", "");
             Assert.False(rec.bIsValidate);
             Assert.Equal(Msg.Default.Login.InvalidLogin, rec.stError);
 
