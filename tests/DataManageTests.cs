@@ -44,6 +44,12 @@ namespace Shops.Tests
             dm.ExecuteSqlInTransaction(iTran, "INSERT INTO ect11 (conc, hevra, tavla, kod) VALUES ('1', '1', 'test-tran', 'gone')");
             Assert.True(dm.Rollback(iTran));
             Assert.Equal(1, CountRows("test-tran"));
+
+            // Three transactions open at once still leave a connection for a plain select.
+            int[] trans = { dm.StartTransaction(), dm.StartTransaction(), dm.StartTransaction() };
+            Assert.Equal(1, CountRows("test-tran"));
+            foreach (int i in trans)
+                Assert.True(dm.Rollback(i));
         }
 
         [Fact]
@@ -64,6 +70,11 @@ namespace Shops.Tests
             Assert.Equal(2, back.Tables["data"].Rows.Count);
             Assert.Equal("2", back.Tables["data"].Rows[0]["kod"]);
             Assert.Equal("1", back.Tables["data"].Rows[1]["kod"]);
+
+            // The table is now kept in memory; read again under another name, it is still filtered.
+            back = dm.GetDataSet(0, DataManage.DataTypes.Xml, "SELECT * FROM codes WHERE kod = '3'", "codes", "other");
+            Assert.Equal("3", back.Tables["other"].Rows[0]["kod"]);
+            Assert.Single(back.Tables["other"].Rows);
         }
 
         [Fact]
