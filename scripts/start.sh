@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
-dotnet build 039_Shops/Shops.csproj -nologo -v q
+dotnet build Shops/Shops.csproj -nologo -v q
 export MONO_IOMAP=all
-cd 039_Shops/bin/Debug/net48
+cd Shops/bin/Debug/net48
 if [ -n "$DISPLAY" ]; then exec mono Shops.exe; else exec xvfb-run -a -s "-screen 0 1280x1024x24" mono Shops.exe; fi
