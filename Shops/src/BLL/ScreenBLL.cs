@@ -2125,11 +2125,11 @@ namespace Shops.BLL
             catch (System.Exception ex)
             {
                 AccessBLL.Default.Log.WriteToFile(ex);
-                dMishkal = -1;
+                dMishkal = Weight.Weight.RETURN_ERROR;
             }
-            if (dMishkal == -1)
+            if (dMishkal == Weight.Weight.RETURN_ERROR)
                 return;
-            if (dMishkal == 9999999d)//there was something wrong, but here it's no importent
+            if (dMishkal == Weight.Weight.NO_COMMUNICATION)//there was something wrong, but here it's no importent
             {
                 xForm.lblMishkalErrors.Text = ApplicationMessages.ApplicationMessages.Default.Weight.NoCommunicationToWeight;
                 xForm.txtKamut.Text = "1";
