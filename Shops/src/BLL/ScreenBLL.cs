@@ -2113,9 +2113,9 @@ namespace Shops.BLL
         /// <param name="xForm"></param>
         public void gettingMishkal(CashRegister xForm)
         {
-            string kk = AccessBLL.Default.Products.GetProductKodKamut(xForm.txtProduct.Text);
-            if (DAL.AccessDAL.Default.Screen.AmountCodeForKg.CompareTo(kk.Trim()) != 0 &&
-                DAL.AccessDAL.Default.Screen.AmountCodeForGram.CompareTo(kk.Trim()) != 0)
+            string stKodKamut = AccessBLL.Default.Products.GetProductKodKamut(xForm.txtProduct.Text);
+            if (DAL.AccessDAL.Default.Screen.AmountCodeForKg.CompareTo(stKodKamut.Trim()) != 0 &&
+                DAL.AccessDAL.Default.Screen.AmountCodeForGram.CompareTo(stKodKamut.Trim()) != 0)
                 return;
             double dMishkal = 0;
             try
@@ -2138,7 +2138,7 @@ namespace Shops.BLL
                 return;
 
             }
-            else if (DAL.AccessDAL.Default.Screen.AmountCodeForKg.CompareTo(kk.Trim()) == 0)
+            else if (DAL.AccessDAL.Default.Screen.AmountCodeForKg.CompareTo(stKodKamut.Trim()) == 0)
                 dMishkal = dMishkal / 1000;
             if (dMishkal == 0)
                 return;
@@ -2154,9 +2154,9 @@ namespace Shops.BLL
         /// <param name="xForm"></param>
         public void AmountGotFocus(CashRegister xForm)
         {
-            string kk = AccessBLL.Default.Products.GetProductKodKamut(xForm.txtProduct.Text);
-            if (DAL.AccessDAL.Default.Screen.AmountCodeForKg.CompareTo(kk.Trim()) != 0 &&
-                 DAL.AccessDAL.Default.Screen.AmountCodeForGram.CompareTo(kk.Trim()) != 0)
+            string stKodKamut = AccessBLL.Default.Products.GetProductKodKamut(xForm.txtProduct.Text);
+            if (DAL.AccessDAL.Default.Screen.AmountCodeForKg.CompareTo(stKodKamut.Trim()) != 0 &&
+                 DAL.AccessDAL.Default.Screen.AmountCodeForGram.CompareTo(stKodKamut.Trim()) != 0)
             {
                 if (AccessBLL.Default.AmountIsByDefaultOne && !StopAtFieldAmount)
                 {
