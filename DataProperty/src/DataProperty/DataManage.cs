@@ -182,14 +182,15 @@ namespace DataProperty
         }
 
         /// <summary>
-        /// Transactions may take only slots 0 to 7 (iMaxActiveCon - 2). The last two slots are left
-        /// for ordinary statements, so that queries can still run while transactions hold the rest.
+        /// Transactions may take only slots 0 to 7 (iMaxActiveCon - iNumFreeConnection). The last two
+        /// slots are left for ordinary statements, so that queries can still run while transactions
+        /// hold the rest.
         /// </summary>
         private int CatchFreeConnectionIndexForTransactions()
         {
             lock (m_cnMan)
             {
-                for (int i = 0; i < iMaxActiveCon - 2; i++)
+                for (int i = 0; i < iMaxActiveCon - iNumFreeConnection; i++)
                 {
                     if (m_cnMan[i].IsTaken == false)
                     {
