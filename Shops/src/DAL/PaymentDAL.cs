@@ -1006,8 +1006,7 @@ namespace Shops.DAL
 						dShumShura *= -1;
 						dShumSh *= -1;
 
-						PaymentsType pType = PaymentsType.Cash;
-						pType = (PaymentsType)iPayment;
+						PaymentsType pType = (PaymentsType)iPayment;
 
 						switch (pType)
 						{
