@@ -126,24 +126,10 @@ namespace Shops.PL
             // can retry.
             try
             {
-                if (string.IsNullOrEmpty(txtPayment.Text))
-                {
-                    MessageBox.Show(string.Format(ApplicationMessages.ApplicationMessages.Default.Sales.HovatCheque, "סכום"),
-                            AccessBLL.Default.ApplicationDescription, MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
-                                MessageBoxDefaultButton.Button1, MessageBoxOptions.RightAlign, false);
-                    txtPayment.Select();
-                    txtPayment.SelectAll();
-                    return;
-                }
-
                 double SchumPrut = 0, Accountancy = 0, SchumChov = 0;
 
-                try
-                {
-                    // Text that does not parse is rejected the same way as an empty box.
-                    SchumPrut = Convert.ToDouble(txtPayment.Text);
-                }
-                catch (Exception)
+                // An empty box and text that does not parse as a number are both rejected.
+                if (string.IsNullOrEmpty(txtPayment.Text) || !double.TryParse(txtPayment.Text, out SchumPrut))
                 {
                     MessageBox.Show(string.Format(ApplicationMessages.ApplicationMessages.Default.Sales.HovatCheque, "סכום"),
                             AccessBLL.Default.ApplicationDescription, MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
