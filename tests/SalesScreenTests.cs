@@ -290,14 +290,14 @@ namespace Shops.Tests
                 Till.Enter(cash.txtCustomerToCharge, "100");
                 Till.Key(cash.txtProduct, Keys.F10);
                 Assert.True(cash.txtComment.Visible);
-                cash.txtComment.Text = "לגן";
+                cash.txtComment.Text = "לגן ג'";
                 Line(cash, "1001", "1");
                 Till.Enter(cash.txtProduct, "");
                 Till.Key(cash.txtKamut, Keys.Return);
             });
 
             Assert.Equal(iTeuda + 1, Db.LastTeuda());
-            Assert.Equal("לגן", Db.Query("SELECT comment_1 FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
+            Assert.Equal("לגן ג'", Db.Query("SELECT comment_1 FROM ept76 WHERE conc = '1' AND moked = '000001' AND teuda = " + (iTeuda + 1)).Rows[0][0]);
         }
 
         [Fact]

@@ -938,11 +938,12 @@ namespace DataProperty
                                     {
                                         if (Dt.Columns[k].DataType.ToString().ToLower().Contains("string") || Dt.Columns[k].DataType.ToString().ToLower().Contains("time"))
                                         {
-                                            // In string values, apostrophes become backticks and
-                                            // NUL characters are removed. The value is trimmed
-                                            // unless it is all whitespace. For example, "O'Neil "
-                                            // becomes "O`Neil", and "   " is kept as is.
-                                            stTmp = Dt.Rows[i][k].ToString().Replace("'", "`").Replace("\0", "");
+                                            // In string values, NUL characters are removed; the
+                                            // value goes as a parameter, so apostrophes stay. The
+                                            // value is trimmed unless it is all whitespace. For
+                                            // example, "O'Neil " becomes "O'Neil", and "   " is
+                                            // kept as is.
+                                            stTmp = Dt.Rows[i][k].ToString().Replace("\0", "");
                                             if (stTmp.Trim().Length > 0)
                                                 values.Add(stTmp.Trim());
                                             else
