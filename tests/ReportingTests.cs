@@ -47,6 +47,9 @@ namespace Shops.Tests
 
             Assert.NotNull(PrintedPdf(() => r.PrintReport(report)));
             Assert.True(File.Exists(Path.Combine(stFolder, "Test_1.emf")));
+
+            // Exported and printed again, the new export prints from its first page.
+            Assert.NotNull(PrintedPdf(() => { r.Export(report); r.Print(); }));
         }
 
         [Fact]

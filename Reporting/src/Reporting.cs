@@ -181,6 +181,7 @@ namespace Reporting
                 string deviceInfo = setDeviceInfo(pr, dMarginTop, dMarginLeft, dMarginRight, dMarginBottom) ;
 
                 m_streams = new List<Stream>();
+                m_currentPageIndex = 0;
                 Warning[] warnings;
                 report.Render("Image", deviceInfo, createStream, out warnings);            
 
@@ -211,6 +212,7 @@ namespace Reporting
                 string deviceInfo = setDeviceInfo(pr, dMarginTop, dMarginLeft, dMarginRight, dMarginBottom);
 
                 m_streams = new List<Stream>();
+                m_currentPageIndex = 0;
                 Microsoft.Reporting.WebForms.Warning[] warnings;
                 report.Render("Image", deviceInfo, createStream, out warnings);
 
