@@ -51,7 +51,7 @@ namespace SelreTor
 
         public bool Checkmachlaka()
         {
-            DataSet DSEyt09 = DataProperty.DataManage.Default.GetDataSet(BuildSelAll(stTableName), stTableName);
+            DataSet DSEyt09 = DataProperty.DataManage.Default.GetDataSet(BuildSelByConcHevra(stTableName, BuildWhereKey()), stTableName, _Eyt09);
 
             // On no match, false is returned and any previously loaded table is left in place.
             if (DSEyt09.Tables[_Eyt09].Rows.Count == 0)

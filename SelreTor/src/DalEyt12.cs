@@ -57,7 +57,7 @@ namespace SelreTor
 
 		public bool Checkkod_oved()
 		{
-			DataSet dsEyt12 = DataProperty.DataManage.Default.GetDataSet( BuildSelAll(stTableName), stTableName);
+			DataSet dsEyt12 = DataProperty.DataManage.Default.GetDataSet( BuildSelByConcHevra(stTableName, BuildWhereKey()), stTableName, _Eyt12);
 			// An empty result leaves _DtEyt12 unchanged, so GetField still returns data from any
 			// earlier load.
 			if (dsEyt12.Tables[_Eyt12].Rows.Count == 0)
