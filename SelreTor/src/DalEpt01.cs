@@ -120,7 +120,7 @@ namespace SelreTor
 
         public DataSet GetAllBudgetsWithKodKvutza(int iConnectionNumber, DataManage.DataTypes dt, string stDsTableName)
         {
-            // Only XmlFile queries the database. Memory reads the stored copy, and any other type
+            // DataBase queries the database. Xml reads the stored copy, and any other type
             // returns null so that callers can fall back.
             if (dt == DataManage.DataTypes.DataBase)
                 return DataManage.Default.GetDataSet(iConnectionNumber, dt, BuildAllTaktzivWithKodKvutzaSql(), stTableName, stDsTableName);
@@ -156,7 +156,7 @@ namespace SelreTor
             DataSet dst = new DataSet();
             dst = GetAllBudgetsWithKodKvutza(iConnectionNumber, DataManage.Default.DataType, stDsTableName);
             // The fallback runs only when the first call returns null, meaning the preferred type
-            // is neither XmlFile nor Memory. An empty DataSet is returned as is and does not
+            // is neither DataBase nor Xml. An empty DataSet is returned as is and does not
             // trigger the secondary type.
             if (dst == null)
                 dst = GetAllBudgetsWithKodKvutza(iConnectionNumber, DataManage.Default.SecondaryDataType, stDsTableName);
