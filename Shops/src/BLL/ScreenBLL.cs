@@ -1365,7 +1365,7 @@ namespace Shops.BLL
                                             dr["Teur_Parit_Mivtza"].ToString().Trim(), true);
                                     else if (AccessBLL.Default.CopySpecialBuyCertificate.CompareTo(AccessBLL.Default.CanCopySpecialBuyCertificateWithNotBonus) == 0)
                                     {
-                                        return;
+                                        continue;
                                     }
                                 }
                                 else
@@ -1459,6 +1459,7 @@ namespace Shops.BLL
                                         {
                                             MessageBox.Show("לא ניתן להעתיק תעודה עם פרטי מבצע");
                                             CancelTheSale(xForm);
+                                            xForm.EnableProductEvent();
                                             return;
                                         }
                                         else if (AccessBLL.Default.CanCopySpecialBuyCertificate.CompareTo(AccessBLL.Default.CopySpecialBuyCertificate) == 0)
