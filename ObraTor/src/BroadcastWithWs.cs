@@ -212,9 +212,10 @@ namespace ObraTor {
                 string stAns = "";
                 string stMNote = "";
                 string stCNote = "";
-                // Polls until the code is no longer TryAgainErr, sleeping 50 ms between tries;
-                // there is no retry limit or timeout, so a service that keeps answering
-                // TryAgainErr blocks forever.
+                // Polls until the code is no longer TryAgainErr, sleeping 50 ms between tries,
+                // for at most one minute, as the COM route waits; a service still answering
+                // TryAgainErr then fails with that code.
+                DateTime dtGiveUp = DateTime.Now.AddMinutes(1);
                 do {
                     if (iRes == m_TryAgainErr) System.Threading.Thread.Sleep(50);
                     iRes = m_TelneraWebService.MTS_GetTransactionResults(TerminalNum,
@@ -224,7 +225,7 @@ namespace ObraTor {
                                                                        ref stMNote,
                                                                        ref stCNote);
                     
-                } while (iRes == m_TryAgainErr);
+                } while (iRes == m_TryAgainErr && DateTime.Now < dtGiveUp);
 
                 if (iRes != 0) {
                     rr.StatusDescription = GetStatusDescription(sr, iRes.ToString());

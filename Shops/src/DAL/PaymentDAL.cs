@@ -1425,6 +1425,10 @@ namespace Shops.DAL
                                 fFound = false;
                             }
                         }
+                        // An aborted call ends only when the COM call returns; a retry waits
+                        // for it, so that two charges never run at once on the same data.
+                        if (fFound)
+                            oThread.Join();
                     }
                 }
                 return ar;
