@@ -261,6 +261,9 @@ namespace Shops.DAL
 
             ds = SelreTor.DALAccess.Default.Est04.GetPriceDsForProduct(stPriceList, stProduct);
 
+            if (ds == null)
+                return double.NaN;
+
             DataTable ds1 = ds.Tables[stDataModel];
 
             rows = ds1.
